@@ -1,0 +1,7 @@
+namespace DorraNo {
+    /// <summary>
+    /// Holds no members yet.
+    /// </summary>
+    internal class DataRecv {
+    }
+}
