@@ -378,9 +378,9 @@ namespace ElbeRex
 				{
 					return null;
 				}
-				// there are existing sections though (in any case, it's cleaner to put this bit in..)
-				findFirst(_secname,out _current);
-				return _current;
+				// there are existing sections though; an empty first one falls through to the next section
+				if(findFirst(_secname,out _current))
+					return _current;
 			}
 			//normal situation - this is an existing section as determined by the saved value in _secname
 			if(findNext(_secname,out _current))  //try to find next section entry 
@@ -389,11 +389,13 @@ namespace ElbeRex
 			}
 
 			//Oops - there are no more entries in the current section (or it's empty) 
-			if((_secname = findNextSection())==null)  //try to set the next section  --- at the end of the sections!
+			do
 			{
-				return null;  //no more! done! Nothing left! - return null
-			}
-			findFirst(_secname,out _current);   // another existing section
+				if((_secname = findNextSection())==null)  //try to set the next section  --- at the end of the sections!
+				{
+					return null;  //no more! done! Nothing left! - return null
+				}
+			} while(!findFirst(_secname,out _current));   // another existing section; an empty one is passed over
 			return _current;
 		}
 

@@ -7,6 +7,7 @@ namespace ElbeRex
     using System.IO;
     using System.Xml;
     using System.Collections;
+    using System.Linq;
     using MelroDor;
     public class ElbeRexFile
     {
@@ -652,6 +653,10 @@ namespace ElbeRex
                         {
                             ArrayList attribs = item.Attributes;
                             string type = item.getAttributeValue(TYPE);
+                            // writeXML writes the type of a bool or int entry again, so it is not
+                            // kept among the entry's own attributes.
+                            if (type.Equals(BOOLEAN) || type.Equals(INTEGER))
+                                attribs.Remove(attribs.Cast<XMLData.Attribute>().First(a => a.getName().Equals(TYPE)));
                             // type is read from the attributes and compared directly, so an
                             // element with attributes but no type attribute relies on
                             // getAttributeValue not returning null.

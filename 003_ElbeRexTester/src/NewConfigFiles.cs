@@ -57,7 +57,7 @@ namespace ElbeRexTester
 
                 // ChangeExtension replaces any extension the user typed, or adds one. With _path
                 // C:\cfg, the input site.txt becomes C:\cfg\site with CONFIG_EXT as its extension.
-                filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ConfigData.CONFIG_EXT);
+                filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ElbeRexData.CONFIG_EXT);
 
                 // An existing file of that name is opened rather than overwritten, and the status
                 // bar still reports it as created.
@@ -116,9 +116,9 @@ namespace ElbeRexTester
                 // An empty name falls back to a file picker. A picked file is used as returned,
                 // without _path or the extension forced on it.
                 if (string.IsNullOrEmpty(filename))
-                    filename = ConfigData.SelectFile();
+                    filename = ElbeRexData.SelectFile();
                 else
-                    filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ConfigData.CONFIG_EXT);
+                    filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ElbeRexData.CONFIG_EXT);
 
                 // Covers SelectFile also returning null or empty.
                 if (string.IsNullOrEmpty(filename))
@@ -229,7 +229,7 @@ namespace ElbeRexTester
 
                 // Same name rule as CreateNewConfigFile: the file goes in _path with CONFIG_EXT as
                 // its extension.
-                filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ConfigData.CONFIG_EXT);
+                filename = _path + Path.DirectorySeparatorChar + Path.ChangeExtension(filename, ElbeRexData.CONFIG_EXT);
 
                 if (!_config.saveFileAs(filename))
                 {

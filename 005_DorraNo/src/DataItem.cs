@@ -2,6 +2,8 @@ using System;
 
 namespace DorraNo
 {
+    using DorraNo.Types;
+
     /// <summary>
     /// One named value of a fixed type, or a nested DataPack. _data carries the type tag, byte size
     /// and count; the typed fields hold the value, and only the field matching the type is

@@ -625,7 +625,7 @@ namespace DorraNo
             {
                 return false;
             }
-            else if (dataItem.Type != DataType.TYPE.BOOLEAN)
+            else if (dataItem.Type != DataType.TYPE.BOOL)
             {
                 return false;
             }

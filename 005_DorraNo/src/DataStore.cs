@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ElbeRex.Utils;
 
 namespace DorraNo
 {
@@ -60,7 +59,7 @@ namespace DorraNo
         /// <param name="path"></param>
         public DataStore(string name = null, string path = null) : base()
         {
-            this.Type = DataType.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
+            this.Type = DataPack.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
 
             // Check if the name and path have already been supplied
             // Name and Path can be used to locate the data store file
@@ -90,7 +89,7 @@ namespace DorraNo
         /// <param name="path"></param>
         public DataStore(DataPack dataPack, string name = null, string path = null) : base()
         {
-            this.Type = DataType.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
+            this.Type = DataPack.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
 
             this.Name = name;
 
@@ -114,7 +113,7 @@ namespace DorraNo
         /// <param name="name"></param>
         public DataStore(DataShare dataShare, string name = null, string path = null) : base()
         {
-            this.Type = DataType.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
+            this.Type = DataPack.TYPE.DATASTORE; // its based on a datapack so we need to change the Type
 
             this.Name = name;
             if (!string.IsNullOrEmpty(path)) this.Path = path;
@@ -728,7 +727,7 @@ namespace DorraNo
                     idx = line.IndexOf(DataStore.FIELD_DELIM, start);
                     name = line.Substring(start, idx - start);
 
-                    if (type != (byte)DataType.TYPE.STR_MULTI)
+                    if (type != (byte)DataType.TYPE.STRING)
                     {
                         start = idx + DataStore.DELIM_LEN;
                         // The value ends at the first LINE_END after the name, so a value

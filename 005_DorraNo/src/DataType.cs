@@ -1,5 +1,7 @@
 namespace DorraNo
 {
+    using DorraNo.Types;
+
     /// <summary>
     /// Base class for the supported item value types; Size is the stored byte size of a value of
     /// that type.
@@ -21,6 +23,11 @@ namespace DorraNo
             DATAPACK,
             UNKNOWN
         };
+
+        /// <summary>
+        /// The count passed with a nested pack; NORMAL (0) means the pack's own item count.
+        /// </summary>
+        public enum DATA_TYPE_ENCODING { NORMAL }
 
         /// <summary>
         /// Checks whether text can be parsed as the given type. Bool accepts true/false and t/f in
@@ -116,7 +123,7 @@ namespace DorraNo
                     return true;
                 if (value.GetType().FullName.Equals("DorraNo.DataStore"))
                     return true;
-                if (value.GetType().FullName.Equals("DorraNo.ConfigData"))
+                if (value.GetType().FullName.Equals("DorraNo.ElbeRexData"))
                     return true;
             }
             
@@ -165,6 +172,8 @@ namespace DorraNo
     }
 
 
+namespace Types
+{
     // now derive all the classes from DataType to create a class 
     public class Bool : DataType
     {
@@ -324,4 +333,5 @@ namespace DorraNo
 
         public static string Desc { get => "Datapack"; }
     }
+}
 }

@@ -13,7 +13,7 @@ namespace DorraNo
 	/// </summary>
 	public class ElbeRexData : DataStore
 	{
-		private ElbeRexFile		_xmlConfig = null;
+		private ElbeRex.ElbeRexFile		_xmlConfig = null;
 		private ElbeRexEntry		_current = null;
 		private string[]			_xmlLines = null;
 		/// <summary>
@@ -1066,7 +1066,7 @@ namespace DorraNo
 		/// <summary>
 		/// If this config object is based on a ElbeRexFile, access it here
 		/// </summary>
-		public ElbeRexFile XMLConfig
+		public ElbeRex.ElbeRexFile XMLConfig
 		{
 			get
 			{
@@ -1127,19 +1127,19 @@ namespace DorraNo
 			DataStore store = new DataStore();
 			try
 			{
-				_xmlConfig = new ElbeRexFile(filename);
+				_xmlConfig = new ElbeRex.ElbeRexFile(filename);
 				// A file that loads but has no entries counts as a failure and gives null.
 				if (_xmlConfig == null || (_xmlConfig.getLoaded() == false || _xmlConfig.getCount() == 0))
 				{
-					Data.LastError = "Unable to read ElbeRex XML file: " + ElbeRexFile.getLastError();
+					Data.LastError = "Unable to read ElbeRex XML file: " + ElbeRex.ElbeRexFile.getLastError();
 					return null;
 				}
 
 				// Get the entries and convert to a DataStore:DataItem
-				ElbeRexEntry[] entries = _xmlConfig.getEntries();
+				ElbeRex.ElbeRexEntry[] entries = _xmlConfig.getEntries();
 				if (entries != null && entries.Length > 0)
 				{
-					foreach (ElbeRexEntry entry in entries)
+					foreach (ElbeRex.ElbeRexEntry entry in entries)
 					{
 						// Only top-level entries are added here; each section is then added as one
 						// nested pack, named after the section.
@@ -1157,7 +1157,7 @@ namespace DorraNo
 					if (entries != null && entries.Length > 0)
 					{
 						DataStore pack = new DataStore();
-						foreach (ElbeRexEntry entry in entries)
+						foreach (ElbeRex.ElbeRexEntry entry in entries)
 						{
 							pack = addConfigEntry(pack, entry);
 						}
@@ -1175,7 +1175,7 @@ namespace DorraNo
 			}
 		}
 
-		private DataStore addConfigEntry(DataStore store, ElbeRexEntry entry)
+		private DataStore addConfigEntry(DataStore store, ElbeRex.ElbeRexEntry entry)
 		{
 			DataItem item = null;
 			if (store == null || entry == null)

@@ -150,7 +150,7 @@ namespace DorraNo {
         /// <summary>
         /// Gets the Release Version Number (3 digits)
         /// </summary>
-        public static string Version { get; } = ShareStore.VersionNumber;
+        public static string Version { get; } = Properties.Settings.Default.VERSION;
         /// <summary>
         /// Gets or sets the default owner user
         /// </summary>

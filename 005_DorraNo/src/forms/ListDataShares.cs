@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using MelroDor.Xml;
-using MelroDor.Xml.Data;
 using System.ComponentModel;
 
 namespace DorraNo.forms
