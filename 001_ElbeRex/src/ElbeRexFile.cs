@@ -781,8 +781,8 @@ namespace ElbeRex
                 settings.Indent = true;
                 settings.IndentChars = "\t";
                 settings.OmitXmlDeclaration = true;
-                // The log is created even when DEBUG_BUILD is false and is closed only on success.
-                XMLLog log = new XMLLog(false, BUILD_LOG + ".log");
+                // The build log is opened only in a debug build and is closed only on success.
+                XMLLog log = DEBUG_BUILD ? new XMLLog(false, BUILD_LOG + ".log") : null;
                 if (DEBUG_BUILD)
                     xmlbuilder = new XMLBuilder(xmldata, settings, log);
                 else

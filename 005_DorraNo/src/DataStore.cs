@@ -14,7 +14,7 @@ namespace DorraNo
         private static readonly string OPEN_FILTER = "MVDataStore Config files (*.mdc)|*.mdc|ElbeRex XML files(*.mvc) | *.mvc|All files (*.*)|*.*";
         public static readonly string CONFIG_EXT = "mdc";
         public static readonly string DEFAULT_EXT = ".mds";
-        public static readonly string DEFAULT_DIR = @"\" + "DorraNo" + @"\DataStores";
+        public static readonly string DEFAULT_DIR = System.IO.Path.DirectorySeparatorChar + "DorraNo" + System.IO.Path.DirectorySeparatorChar + "DataStores";
         /// <summary>
         /// The record prefix is 5 characters, which matches DATA_TYPE_IDX, the start of the type
         /// digits.
@@ -71,7 +71,7 @@ namespace DorraNo
             if (!string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(path))
             {
                 // If we have a valid Name and Path then use them to get the filename, then open the Datastore file. 
-                this.FileName = path + @"\" + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
+                this.FileName = path + System.IO.Path.DirectorySeparatorChar + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
 
                 this.Open(this.FileName);
             }
@@ -96,7 +96,7 @@ namespace DorraNo
             if (!string.IsNullOrEmpty(path)) this.Path = path;
 
             if (!string.IsNullOrEmpty(this.Name) && !string.IsNullOrEmpty(this.Path))
-                this.FileName = this.Path + @"\" + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
+                this.FileName = this.Path + System.IO.Path.DirectorySeparatorChar + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
 
             // Items are copied only when the source pack has any. A null source leaves the store
             // empty with its default CodeDescription.
@@ -119,7 +119,7 @@ namespace DorraNo
             if (!string.IsNullOrEmpty(path)) this.Path = path;
 
             if (!string.IsNullOrEmpty(this.Name) && !string.IsNullOrEmpty(this.Path))
-                this.FileName = this.Path + @"\" + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
+                this.FileName = this.Path + System.IO.Path.DirectorySeparatorChar + System.IO.Path.ChangeExtension(this.Name, DataStore.DEFAULT_EXT);
 
             if (dataShare != null)
             {
@@ -219,7 +219,7 @@ namespace DorraNo
                     // as the place the dialog starts.
                     if (!string.IsNullOrEmpty(Data.LastPath)) this.Path = Data.LastPath;
 
-                    this.FileName = this.Path + @"\" + this.Name;
+                    this.FileName = this.Path + System.IO.Path.DirectorySeparatorChar + this.Name;
 
                     OpenFileDialog dlg = new OpenFileDialog();
                     dlg.Title = "Select the Data Store to open: ";
@@ -247,7 +247,7 @@ namespace DorraNo
                 if (string.IsNullOrEmpty(this.FileName))
                 {
                     // This is reached only when no filename was set by either branch.
-                    this.FileName = this.Path + @"\" + this.Name + DataStore.DEFAULT_EXT;
+                    this.FileName = this.Path + System.IO.Path.DirectorySeparatorChar + this.Name + DataStore.DEFAULT_EXT;
                 }
 
                 // Check the file exists
@@ -328,7 +328,7 @@ namespace DorraNo
                 {
                     // Validate the filename
                     if (!DataStore.isValidFilename(filename)) showDialog = true; // If the supplied filename is duff then open prompt dialog
-                    else this.FileName = System.IO.Path.ChangeExtension(filename, DataStore.DEFAULT_EXT);
+                    else this.FileName = System.IO.Path.HasExtension(filename) ? filename : filename + DataStore.DEFAULT_EXT;
 
                 }
 
@@ -364,8 +364,8 @@ namespace DorraNo
                     if (!string.IsNullOrEmpty(Data.LastPath)) this.Path = Data.LastPath;
 
                     // This runs only when no filename is known. With an empty Path it gives a path
-                    // starting with a backslash.
-                    this.FileName = this.Path + @"\" + this.Name + DataStore.DEFAULT_EXT;
+                    // starting with a separator.
+                    this.FileName = this.Path + System.IO.Path.DirectorySeparatorChar + this.Name + DataStore.DEFAULT_EXT;
                 }
 
                 // Now set the data header
@@ -420,7 +420,7 @@ namespace DorraNo
             {
                 if (!string.IsNullOrEmpty(defpath))
                 {
-                    filename = defpath + @"\" + defname;
+                    filename = defpath + System.IO.Path.DirectorySeparatorChar + defname;
                 }
                 else filename = defname;
             }

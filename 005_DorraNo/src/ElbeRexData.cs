@@ -114,6 +114,8 @@ namespace DorraNo
 					else
 						MessageBox.Show("Unable to load Config file: " + Data.LastError);
 				}
+				else
+					throw new Exception("Config file " + filename + " not found");
 			}
 			catch(Exception ex)
 			{
@@ -306,8 +308,6 @@ namespace DorraNo
 		/// <returns></returns>
 		public int clearSections()
 		{
-			// _sections is not cleared here, so its names can still point to sections that have
-			// been removed.
 			int removed = 0;
 			List<DataItem> items = new List<DataItem>();
 			foreach(DataItem item in Items) 
@@ -318,6 +318,7 @@ namespace DorraNo
 					removed++;
 			}
 			Clear();
+			_sections.Clear();
 			AddRange(items);
 			return removed;
 		}
@@ -328,9 +329,9 @@ namespace DorraNo
 		/// <returns></returns>
 		public int clearAll()
 		{
-			// _sections is not cleared, and the return value is always 0 instead of a count of
-			// what was removed.
+			// The return value is always 0 instead of a count of what was removed.
 			Clear();
+			_sections.Clear();
 			return 0;
 		}
 
@@ -1189,7 +1190,7 @@ namespace DorraNo
 			else if (entry.isInteger())
 				item = new DataItem(entry.IntValue, entry.Name, entry.Section);
 
-			store.Add(item, true);
+			store.Add(item);
 			return store;
 		}
 

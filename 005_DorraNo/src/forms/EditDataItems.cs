@@ -612,20 +612,26 @@ namespace DorraNo.forms
                 ListView.Columns[CODE_COL].Width = CODE_WIDTH;
                 ListView.Columns[CODE_COL].Text = dataPack.CodeDescription;
             }
+            FillList(ListView, dataPack);
+        }
+
+        /// <summary>
+        /// One row per item: Index, Type, Code, Name and Value. ListDataItems fills its list here
+        /// too.
+        /// </summary>
+        internal static void FillList(ListView listView, DataPack dataPack)
+        {
             int i = 0;
-            ListView.Items.Clear();
-            if (dataPack.ItemCount > 0)
+            listView.Items.Clear();
+            foreach (DataItem item in dataPack)
             {
-                foreach (DataItem item in dataPack)
-                {
-                    ListViewItem li = new ListViewItem(i.ToString());
-                    li.SubItems.Add(item.Desc);
-                    li.SubItems.Add(item.Code);
-                    li.SubItems.Add(item.Name);
-                    li.SubItems.Add(item.AsStringValue);
-                    ListView.Items.Add(li);
-                    i++;
-                }
+                ListViewItem li = new ListViewItem(i.ToString());
+                li.SubItems.Add(item.Desc);
+                li.SubItems.Add(item.Code);
+                li.SubItems.Add(item.Name);
+                li.SubItems.Add(item.AsStringValue);
+                listView.Items.Add(li);
+                i++;
             }
         }
 

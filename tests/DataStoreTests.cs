@@ -1,0 +1,62 @@
+using System.IO;
+using DorraNo;
+using Xunit;
+
+namespace Tests
+{
+    public class DataStoreTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void DataPackSavedAsDataStoreOpensWithTheSameItems()
+        {
+            DataPack pack = new DataPack();
+            pack.Add(42, "answer", "A1");
+            pack.Add("two words", "text", "T1");
+            pack.Add(true, "flag", "F1");
+            pack.Add(2.5d, "ratio", "R1");
+            pack.Add('x', "letter");
+            string file = Path.Combine(TempDir(), "pack.mds");
+            DataStore store = new DataStore(pack, "pack", Path.GetDirectoryName(file));
+            Assert.True(store.Save(file), Data.LastError);
+
+            DataStore read = new DataStore("pack", Path.GetDirectoryName(file));
+            Assert.Equal(5, read.ItemCount);
+            Assert.Equal(DataType.TYPE.INT, read.GetItem("answer").Type);
+            Assert.Equal(42, read.GetItem("answer").IntValue);
+            Assert.Equal("A1", read.GetItem("answer").Code);
+            Assert.Equal("two words", read.GetItem("text").StringValue);
+            Assert.Equal("T1", read.GetItem("text").Code);
+            Assert.True(read.GetItem("flag").BoolValue);
+            Assert.Equal(DataType.TYPE.DOUBLE, read.GetItem("ratio").Type);
+            Assert.Equal(2.5d, read.GetItem("ratio").DoubleValue);
+            Assert.Equal('x', read.GetItem("letter").CharValue);
+        }
+
+        [Fact]
+        public void OldFormatFileOpensAsElbeRexData()
+        {
+            string file = Path.Combine(TempDir(), "old.mvc");
+            ElbeRex.ElbeRexFile old = new ElbeRex.ElbeRexFile();
+            old.newFile(file, "tests");
+            old.addEntry("title", "My Site");
+            old.addEntry("db", "host", "localhost");
+            old.addEntry("db", "port", 5432);
+            old.addEntry("cache", "enabled", true);
+            Assert.True(old.saveFile(), ElbeRex.ElbeRexFile.getLastError());
+
+            ElbeRexData data = new ElbeRexData(file);
+            Assert.Equal("My Site", data.getValue("title"));
+            Assert.Equal("localhost", data.getValue("db", "host"));
+            Assert.Equal(5432, data.getIntValue("db", "port"));
+            Assert.True(data.getBoolValue("cache", "enabled"));
+            Assert.Equal(new[] { "db", "cache" }, data.getSectionNames());
+        }
+    }
+}
