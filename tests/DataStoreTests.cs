@@ -24,10 +24,12 @@ namespace Tests
             pack.Add('x', "letter");
             string file = Path.Combine(TempDir(), "pack.mds");
             DataStore store = new DataStore(pack, "pack", Path.GetDirectoryName(file));
+            store.CodeDescription = "Reference";
             Assert.True(store.Save(file), Data.LastError);
 
             DataStore read = new DataStore("pack", Path.GetDirectoryName(file));
             Assert.Equal(5, read.ItemCount);
+            Assert.Equal("Reference", read.CodeDescription);
             Assert.Equal(DataType.TYPE.INT, read.GetItem("answer").Type);
             Assert.Equal(42, read.GetItem("answer").IntValue);
             Assert.Equal("A1", read.GetItem("answer").Code);
@@ -51,7 +53,7 @@ namespace Tests
             old.addEntry("cache", "enabled", true);
             Assert.True(old.saveFile(), ElbeRex.ElbeRexFile.getLastError());
 
-            ElbeRexData data = new ElbeRexData(file);
+            ElbeRexData data = ElbeRexData.OpenFile(file);
             Assert.Equal("My Site", data.getValue("title"));
             Assert.Equal("localhost", data.getValue("db", "host"));
             Assert.Equal(5432, data.getIntValue("db", "port"));

@@ -16,8 +16,8 @@ namespace MVDataServer
         {
             // Start from the library's current limits so declining the change dialog passes them
             // through unchanged.
-            int ShareNameLength = DataShare.MaxNameLength;
-            int OwnerLength = DataShare.MaxOwnerLength;
+            int ShareNameLength = DorraNo.DataShare.MaxNameLength;
+            int OwnerLength = DorraNo.DataShare.MaxOwnerLength;
             try
             {
                 // get name of ShareStore

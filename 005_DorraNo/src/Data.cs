@@ -441,9 +441,7 @@ namespace DorraNo
             if (dataPack == null) dataPack = CurrentDataPack;
             if (dataPack == null) return;
             dataPack.Close();
-            // This clears only the local parameter, so CurrentDataPack keeps its reference even
-            // after Close.
-            dataPack = null;
+            if (dataPack == CurrentDataPack) CurrentDataPack = null;
         }
 
 		/// <summary>
