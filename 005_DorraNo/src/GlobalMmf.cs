@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Threading;
 
@@ -49,6 +50,25 @@ namespace DorraNo
         //--Catalogue Area Object for locking the shared memory area
         private static Object _catalogueLock                  = new Object();
 
+        //---On Unix the folder of the files that back the maps
+        private static readonly string SHM_DIR = "/dev/shm/";
+
+        /// <summary>
+        /// Mono keeps a named map inside the process that made it, so on Unix each map is backed by
+        /// a file under /dev/shm named after the map, which every process opens; elsewhere it is the
+        /// named map. A capacity of 0 opens an existing map only; otherwise the map is created or
+        /// opened, and a file is grown to the capacity but never cut or cleared.
+        /// </summary>
+        internal static MemoryMappedFile Mmf(string name, long capacity = 0)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                return capacity == 0 ? MemoryMappedFile.OpenExisting(name) : MemoryMappedFile.CreateOrOpen(name, capacity);
+            FileStream fs = new FileStream(SHM_DIR + name, capacity == 0 ? FileMode.Open : FileMode.OpenOrCreate,
+                FileAccess.ReadWrite, FileShare.ReadWrite);
+            if (fs.Length < capacity) fs.SetLength(capacity);
+            return MemoryMappedFile.CreateFromFile(fs, null, 0, MemoryMappedFileAccess.ReadWrite, HandleInheritability.None, false);
+        }
+
         //=============================================================
         //========      Global Area Logic
         //=============================================================
@@ -59,7 +79,7 @@ namespace DorraNo
             MemoryMappedFile mmfile = null;
             try
             {
-                mmfile = MemoryMappedFile.OpenExisting(name);
+                mmfile = Mmf(name);
                 return true;
             }
             catch
@@ -88,8 +108,7 @@ namespace DorraNo
 
                     if (_globalMmf == null)
                     {
-                        _globalMmf = MemoryMappedFile.CreateOrOpen(
-                            Global.Name, Global.GLB_SIZE);
+                        _globalMmf = Mmf(Global.Name, Global.GLB_SIZE);
                         _globalAcc = _globalMmf.CreateViewAccessor();
                     }
 
@@ -139,7 +158,7 @@ namespace DorraNo
                     {
                         // OpenExisting throws if the area vanished after the Exists check. The
                         // catch below then records the error and returns false.
-                        _globalMmf = MemoryMappedFile.OpenExisting(Global.Name);
+                        _globalMmf = Mmf(Global.Name);
                         _globalAcc = _globalMmf.CreateViewAccessor();
                     }
 
@@ -177,6 +196,12 @@ namespace DorraNo
                     {
                         if (_globalAcc != null) _globalAcc.Dispose();
                         if (_globalMmf != null) _globalMmf.Dispose();
+                        // On Unix the files behind the store's maps go with its last user
+                        if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        {
+                            File.Delete(SHM_DIR + Global.Name);
+                            foreach (string file in Directory.GetFiles(SHM_DIR, Global.Name + " *")) File.Delete(file);
+                        }
                     }
                     _globalAcc = null; _globalMmf = null;
                 }
@@ -435,8 +460,7 @@ namespace DorraNo
 
                     if (_headersMmf == null)
                     {
-                        _headersMmf = MemoryMappedFile.CreateOrOpen(
-                            ShareList.HDRLIST_AREA_NAME, ShareList.HDRLIST_AREA_SIZE);
+                        _headersMmf = Mmf(ShareList.HDRLIST_AREA_NAME, ShareList.HDRLIST_AREA_SIZE);
                         _headersAcc = _headersMmf.CreateViewAccessor();
                     }
 
@@ -1104,8 +1128,7 @@ namespace DorraNo
                     {
                         // The Catalogue uses no existence test and no user count. Any process
                         // closing it disposes only its own handles.
-                        _catalogueMmf = MemoryMappedFile.CreateOrOpen(
-                            Catalogue.CATALOGUE_AREA_NAME, Catalogue.CATALOGUE_AREA_SIZE);
+                        _catalogueMmf = Mmf(Catalogue.CATALOGUE_AREA_NAME, Catalogue.CATALOGUE_AREA_SIZE);
                         _catalogueAcc = _catalogueMmf.CreateViewAccessor();
                     }
                 }

@@ -8,7 +8,7 @@ namespace DorraNo {
     /// </summary>
     public class Settings {
         /// <summary>The arget directory for the setting file</summary>
-        private static readonly string SETTINGS_FILE_PATH = System.Environment.GetEnvironmentVariable("LOCALAPPDATA") + DataStore.DEFAULT_DIR;
+        private static readonly string SETTINGS_FILE_PATH = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + DataStore.DEFAULT_DIR;
         /// <summary>The settings file</summary>
         private static readonly string SETTINGS_FILE_NAME = ShareStore.Name + ".dat";
         /// <summary>The configuration settings</summary>
@@ -142,7 +142,7 @@ namespace DorraNo {
         /// <summary>
         /// The settings Datastore
         /// </summary>
-        private static DataStore _settings;
+        private static DataStore _settings = new DataStore();
         /// <summary>
         /// The V2 RECS flag
         /// </summary>
@@ -157,11 +157,11 @@ namespace DorraNo {
         /// <value>
         /// Default Owner used when creating a new Data Item
         /// </value>
-        internal static string DefaultOwnerUser { get; set; }
+        internal static string DefaultOwnerUser { get; set; } = Environment.UserName;
         /// <summary>
         /// Last path used for/with a DataStore
         /// </summary>
-        internal static string LastPath { get; set; }
+        internal static string LastPath { get; set; } = SETTINGS_FILE_PATH;
         /// <summary>
         /// Gets or sets the name of the last.
         /// </summary>
@@ -173,40 +173,40 @@ namespace DorraNo {
         /// Loaded from the settings file by Read, where Properties.Settings.Default.DEF_DATE_FORMAT
         /// is the fallback, and written back by Save.
         /// </summary>
-        internal static string DateFormat { get; set; }
+        internal static string DateFormat { get; set; } = Properties.Settings.Default.DEF_DATE_FORMAT;
         /// <summary>
         /// Maximum Length allowed for Item Name
         /// </summary>
-        public static int MaxNameLength { get; set; }
+        public static int MaxNameLength { get; set; } = Properties.Settings.Default.MAX_NAME_LENGTH;
         /// <summary>
         /// Maximum Length allowed for Owner string
         /// </summary>
-        public static int MaxOwnerLength { get; set; }
+        public static int MaxOwnerLength { get; set; } = Properties.Settings.Default.MAX_OWNER_LENGTH;
         /// <summary>
         /// Size of the Header Memory Mapped Area in MB
         /// </summary>
-        public static byte MBHeaderMemory { get; set; }
+        public static byte MBHeaderMemory { get; set; } = Properties.Settings.Default.MB_HEADER_MEMORY;
         /// <summary>
         /// Gets or sets a value indicating whether [hide notifications].
         /// </summary>
         /// <value>
         /// <c>true</c> if [hide notifications]; otherwise, <c>false</c>.
         /// </value>
-        public static bool HideNotifications { get; set; }
+        public static bool HideNotifications { get; set; } = Properties.Settings.Default.HIDE_NOTIFICATIONS;
         /// <summary>
         /// Gets or sets a value indicating whether [error history enabled].
         /// </summary>
         /// <value>
         /// <c>true</c> if [error history enabled]; otherwise, <c>false</c>.
         /// </value>
-        public static bool ErrorHistoryEnabled { get; set; }
+        public static bool ErrorHistoryEnabled { get; set; } = Properties.Settings.Default.ENABLE_ERROR_HISTORY;
         /// <summary>
         /// Gets or sets the depth of the error history.
         /// </summary>
         /// <value>
         /// The depth of the error history.
         /// </value>
-        public static int ErrorHistoryDepth { get; set; }
+        public static int ErrorHistoryDepth { get; set; } = Properties.Settings.Default.ERROR_HISTORY_DEPTH;
         /// <summary>
         /// Gets or sets a value indicating whether [coms enabled].
         /// </summary>
@@ -261,7 +261,7 @@ namespace DorraNo {
                 // Each record falls back to the given default when it is absent, so an older file
                 // with fewer records still loads.
                 DefaultOwnerUser = _settings.GetString(DEFAULT_OWNER_USER, Environment.UserName);
-                LastPath = _settings.GetString(LAST_PATH, Environment.GetEnvironmentVariable("LOCALAPPDATA") + DataStore.DEFAULT_DIR);
+                LastPath = _settings.GetString(LAST_PATH, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + DataStore.DEFAULT_DIR);
                 LastFile = _settings.GetString(LAST_FILE);
                 DateFormat = _settings.GetString(DATE_FORMAT, Properties.Settings.Default.DEF_DATE_FORMAT);
                 MaxNameLength = _settings.GetInt(MAX_NAME_LENGTH, Properties.Settings.Default.MAX_NAME_LENGTH);
@@ -376,7 +376,7 @@ namespace DorraNo {
                 }
                 // The final result comes from the store's own Save. Failures inside SaveHosts are
                 // recorded in Data.LastError but do not change this result.
-                return _settings.Save();
+                return _settings.Save(SETTINGS_FILE);
             }
             catch (Exception ex) {
                 Data.LastError = "Exception saving Settings. Error: " + ex.Message;

@@ -521,7 +521,7 @@ namespace DorraNo {
     /// </summary>
     internal static Header getShareHeader(long id) {
       try {
-        if(ShareExists(id))
+        if(_headers.ContainsKey(id))
           return GlobalMmf.getHeader(_headers[id]);
         Header header = GlobalMmf.findHeader(id);
         if(header == null)
@@ -535,7 +535,7 @@ namespace DorraNo {
 
     internal static Header getShareHeader(string name) {
       try {
-        if(ShareExists(name))
+        if(_names.ContainsKey(name))
           return GlobalMmf.getHeader(_names[name]);
         Header header = GlobalMmf.findHeader(name, 0);
         if(header == null)

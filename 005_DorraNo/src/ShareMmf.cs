@@ -47,19 +47,19 @@ namespace DorraNo {
         /// <summary>
         /// The memory mapped Index file
         /// </summary>
-        private static MemoryMappedFile _indexMmf = null;
+        private MemoryMappedFile _indexMmf = null;
         /// <summary>
         /// The memory mapped Index view accessor
         /// </summary>
-        private static MemoryMappedViewAccessor _indexAcc = null;
+        private MemoryMappedViewAccessor _indexAcc = null;
         /// <summary>
         /// The memory mapped Data file
         /// </summary>
-        private static MemoryMappedFile _dataMmf = null;
+        private MemoryMappedFile _dataMmf = null;
         /// <summary>
         /// The memory mapped Data view accessor
         /// </summary>
-        private static MemoryMappedViewAccessor _dataAcc = null;
+        private MemoryMappedViewAccessor _dataAcc = null;
         /// <summary>
         /// The lock used while creating / opening the Memory Mapped Files
         /// </summary>
@@ -90,13 +90,11 @@ namespace DorraNo {
                 _dataSize = 1;
 
             try {
-                // The accessor fields are static and shared by every ShareMmf instance, so the
-                // lock keeps creation atomic, and each new instance replaces the views held by
-                // earlier ones.
+                // The lock keeps the creation of this share's mappings atomic.
                 lock (_shareLock) {
-                    _dataMmf = MemoryMappedFile.CreateOrOpen(_dataName, _dataSize);
+                    _dataMmf = GlobalMmf.Mmf(_dataName, _dataSize);
                     _dataAcc = _dataMmf.CreateViewAccessor();
-                    _indexMmf = MemoryMappedFile.CreateOrOpen(_indexName, _indexSize);
+                    _indexMmf = GlobalMmf.Mmf(_indexName, _indexSize);
                     _indexAcc = _indexMmf.CreateViewAccessor();
                 }
             }
@@ -126,11 +124,11 @@ namespace DorraNo {
 
             try {
                 lock (_shareLock) {
-                    // OpenExisting throws when no process still holds the named mapping, and this
-                    // is reported as the share being gone.
-                    _dataMmf = MemoryMappedFile.OpenExisting(_dataName);
+                    // Opening throws when the share's mapping no longer exists, and this is
+                    // reported as the share being gone.
+                    _dataMmf = GlobalMmf.Mmf(_dataName);
                     _dataAcc = _dataMmf.CreateViewAccessor();
-                    _indexMmf = MemoryMappedFile.OpenExisting(_indexName);
+                    _indexMmf = GlobalMmf.Mmf(_indexName);
                     _indexAcc = _indexMmf.CreateViewAccessor();
                 }
             }
@@ -143,8 +141,8 @@ namespace DorraNo {
         /// Close the DataShare and free up the storage.
         /// </summary>
         internal void Close(bool dispose = false) {
-            // Called without dispose, this method does nothing. Disposing releases the static
-            // views, which every instance shares, and not just this share's views.
+            // Called without dispose, this method does nothing. Disposing releases this share's
+            // views only.
             try {
                 // A null data mapping is taken to mean everything is already closed.
                 if (_dataMmf == null)
@@ -176,7 +174,7 @@ namespace DorraNo {
             // the mapping at once briefly adds a handle but does not keep the mapping alive.
             MemoryMappedFile workMMF = null;
             try {
-                workMMF = MemoryMappedFile.OpenExisting(SHARE_DATA_NAME + id.ToString());
+                workMMF = GlobalMmf.Mmf(SHARE_DATA_NAME + id.ToString());
                 return true;
             }
             catch {
@@ -438,7 +436,7 @@ namespace DorraNo {
                 if (_indexMmf == null) {
                     // This recreates the index with the size captured at construction if Close
                     // disposed it.
-                    _indexMmf = MemoryMappedFile.CreateOrOpen(_indexName, _indexSize);
+                    _indexMmf = GlobalMmf.Mmf(_indexName, _indexSize);
                     _indexAcc = _indexMmf.CreateViewAccessor();
                 }
                 return true;
@@ -844,7 +842,7 @@ namespace DorraNo {
                 if (_dataMmf == null) {
                     // This recreates the data mapping with the size captured at construction,
                     // which is at least 1.
-                    _dataMmf = MemoryMappedFile.CreateOrOpen(_dataName, _dataSize);
+                    _dataMmf = GlobalMmf.Mmf(_dataName, _dataSize);
                     _dataAcc = _dataMmf.CreateViewAccessor();
                 }
                 return true;

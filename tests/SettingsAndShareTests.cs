@@ -1,0 +1,83 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.MemoryMappedFiles;
+using System.Reflection;
+using DorraNo;
+using Xunit;
+
+namespace Tests
+{
+    // One store of its own for the run, opened once: DorraNo keeps the store's name and counters in statics
+    public class StoreFixture : IDisposable
+    {
+        public static readonly string Name = "MVTests" + Process.GetCurrentProcess().Id;
+        public StoreFixture() { Assert.True(Data.CreateOrOpenShareStore(Name), Data.LastError); }
+        public void Dispose() { Data.CloseShareStore(); }
+    }
+
+    public class SettingsAndShareTests : IClassFixture<StoreFixture>
+    {
+        // Runs tests/ShareClient (the second process) and gives back what it printed
+        static string Client(string args, string dataHome = null)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShareClient.exe") + "\" " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            if (dataHome != null) psi.EnvironmentVariables["XDG_DATA_HOME"] = dataHome;
+            using (Process client = Process.Start(psi))
+            {
+                string output = client.StandardOutput.ReadToEnd().Trim();
+                client.WaitForExit();
+                return output;
+            }
+        }
+
+        static DataShare Post(string name, string greeting)
+        {
+            DataShare share = Data.CreateDataShare(name, "tests");
+            share.Add(greeting, "greeting");
+            share.Add(42, "answer");
+            Assert.True(Data.PostDataShare(share) >= 0, Data.LastError);
+            return share;
+        }
+
+        // Reads through the share's own view of its data (private, so by reflection): reopening
+        // by name maps the share afresh and would not see a view disposed by another share's close
+        static byte FirstDataByte(DataShare share)
+        {
+            object mmf = typeof(DataShare).GetField("_shareMmf", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(share);
+            FieldInfo acc = mmf.GetType().GetField("_dataAcc", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            return ((MemoryMappedViewAccessor)acc.GetValue(mmf)).ReadByte(0);
+        }
+
+        [Fact]
+        public void SettingsSavedAreReadBackByANewProcess()
+        {
+            // The settings folder lies under XDG_DATA_HOME, so the user's own settings stay untouched
+            string dataHome = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
+            Assert.Equal("", Client("save dd.MM.yyyy 7", dataHome));
+            Assert.Equal("dd.MM.yyyy|7|True", Client("read", dataHome));
+        }
+
+        [Fact]
+        public void ShareStaysReadableAfterAnotherIsClosed()
+        {
+            DataShare first = Post("first", "one");
+            DataShare second = Post("second", "two");
+            byte secondByte = FirstDataByte(second);
+            Assert.True(Data.CloseDataShare(first, true));
+            Assert.Equal(secondByte, FirstDataByte(second));
+            Assert.Equal("two", Data.OpenDataShare("second").GetString("greeting"));
+            Data.CloseDataShare(second, true);
+        }
+
+        [Fact]
+        public void ShareIsOpenedByNameAndIdFromASecondProcess()
+        {
+            DataShare share = Post("remote", "hello");
+            Assert.Equal("hello|42|hello|2", Client("share " + StoreFixture.Name + " remote " + share.ID));
+            Data.CloseDataShare(share, true);
+        }
+    }
+}
