@@ -73,6 +73,30 @@ namespace Tests
         }
 
         [Fact]
+        public void StoreOpenedAfterAnotherIsClosedHoldsOnlyItsOwnShares()
+        {
+            Post("twice", "first store");
+            Data.CloseShareStore();
+            string other = StoreFixture.Name + "b";
+            try
+            {
+                Assert.True(Data.CreateOrOpenShareStore(other), Data.LastError);
+                Assert.Empty(Data.Shares());
+                Stopwatch watch = Stopwatch.StartNew();
+                DataShare share = Post("twice", "second store");
+                Assert.True(watch.Elapsed.TotalSeconds < 10, "the post waited for the closed store's lock");
+                Assert.Equal("second store", Data.OpenDataShare("twice").GetString("greeting"));
+                Assert.Equal("second store|42|second store|2", Client("share " + other + " twice " + share.ID));
+                Data.CloseDataShare(share, true);
+            }
+            finally
+            {
+                Data.CloseShareStore();
+                Assert.True(Data.CreateOrOpenShareStore(StoreFixture.Name), Data.LastError);
+            }
+        }
+
+        [Fact]
         public void ShareIsOpenedByNameAndIdFromASecondProcess()
         {
             DataShare share = Post("remote", "hello");

@@ -161,6 +161,7 @@ namespace DorraNo
             if (isOpen)
             {
                 GlobalMmf.CloseGlobalArea(ref _glb);
+                _glb = new GLB();
                 isOpen = false;
             }
         }

@@ -6,7 +6,7 @@ using System.Linq;
 namespace DorraNo {
   public class ShareList {
     internal static readonly int HDRLIST_AREA_SIZE = (1024 * 1024) * Settings.MBHeaderMemory;
-    internal static readonly string HDRLIST_AREA_NAME = Global.Name + " Headers";
+    internal static string HDRLIST_AREA_NAME => Global.Name + " Headers";
     private static Dictionary<long, int> _headers = new Dictionary<long, int>();      // indexed by ShareHeader .ID -> .Slot
     private static Dictionary<string, int> _names = new Dictionary<string, int>(); // indexed by ShareHeader .Name -> .Slot
 
@@ -17,6 +17,7 @@ namespace DorraNo {
     internal static void Close() {
       GlobalMmf.CloseHeaderList();
       _headers.Clear();
+      _names.Clear();
     } // Close
 
     public class Filters {      // Different Filters for the Share List, if null all are included

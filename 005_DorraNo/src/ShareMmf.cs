@@ -39,11 +39,11 @@ namespace DorraNo {
         /// <summary>
         /// The share data name prefix
         /// </summary>
-        private static string SHARE_DATA_NAME = ShareStore.Name + " Share Data ID ";
+        private static string SHARE_DATA_NAME => ShareStore.Name + " Share Data ID ";
         /// <summary>
         /// The share index name prefix
         /// </summary>
-        private static string SHARE_INDEX_NAME = ShareStore.Name + " Share Index ID ";
+        private static string SHARE_INDEX_NAME => ShareStore.Name + " Share Index ID ";
         /// <summary>
         /// The memory mapped Index file
         /// </summary>

@@ -46,8 +46,10 @@ namespace DorraNo
 
         public static void Close()
         {
-            // The Header List closes before the Global Area because its close reads the Global
-            // user count.
+            // The shares this process has open close first, while their headers are still in the
+            // store's list. The Header List closes before the Global Area because its close reads
+            // the Global user count.
+            DataShare.CloseAll();
             ShareList.Close();
             Global.Close();
         }

@@ -77,10 +77,7 @@ namespace DorraNo.forms
             {
                 _currentItem = ListView.SelectedItems[0];
                 _currentIndex = ListView.SelectedIndices[0];
-                // The list row index is passed straight to ShareList as the share index, so the
-                // ListView rows must stay in the same order as the list ShareList last returned;
-                // sorting the view locally would open the wrong share.
-                _header = ShareList.getShareHeader(_currentIndex);
+                _header = ShareList.getShareHeader(Shares[_currentIndex].Slot);
                 OpenBtn.Enabled = true;
                 if (_allowEdit)
                 {
@@ -135,7 +132,7 @@ namespace DorraNo.forms
             if (_currentItem == null || _currentIndex == -1) return;
             // The second argument is false here and true in EditBtn_Click, the only difference
             // between plain open and locked edit.
-            DataShare ds = Data.OpenDataShare(_currentIndex, false);
+            DataShare ds = Data.OpenDataShare(Shares[_currentIndex].Slot, false);
             if (ds == null)
                 MessageBox.Show(setStatusBar(Data.LastError), "Open Data Share", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
@@ -163,7 +160,7 @@ namespace DorraNo.forms
         {
             if (_currentItem == null || _currentIndex == -1) return;
             if (!_allowEdit) return;
-            DataShare ds = Data.OpenDataShare(_currentIndex, true);
+            DataShare ds = Data.OpenDataShare(Shares[_currentIndex].Slot, true);
             if (ds == null)
                 MessageBox.Show(setStatusBar(Data.LastError), "Edit Data Share", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
