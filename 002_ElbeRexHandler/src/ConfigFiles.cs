@@ -617,13 +617,29 @@ namespace MVShared
             }
         }
 
-        /// <summary>List all the Entries</summary>
+        /// <summary>List the Global Entries, then the Entries of each Section under its name</summary>
         internal static bool ViewListAllEntries(Main main)
         {
             var title = "List All Entries";
             try
             {
-                return show(main, title, ConfigFile.getEntries());
+                var sections = ConfigFile.getSectionNames();
+                var entries = ConfigFile.getEntries().Where(e => !sections.Contains(e.Name)).ToArray();
+                var lines = entries.Select(line).ToList();
+                var count = entries.Length;
+                foreach (var section in sections)
+                {
+                    entries = ConfigFile.getSectionEntries(section);
+                    lines.Add("[" + section + "]");
+                    lines.AddRange(entries.Select(line));
+                    count += entries.Length;
+                }
+
+                MessageBox.Show(string.Join(Environment.NewLine, lines), title);
+
+                main.setStatusBar(title + ": " + count + " shown");
+
+                return true;
             }
             catch (Exception e)
             {
@@ -726,10 +742,16 @@ namespace MVShared
             return false;
         }
 
+        /// <summary>An Entry as one line of a list</summary>
+        private static string line(ElbeRexEntry entry)
+        {
+            return entry.Name + " = " + entry.Value + " (" + entry.Type + ")";
+        }
+
         /// <summary>Show Entries in a message box, one a line</summary>
         private static bool show(Main main, string title, ElbeRexEntry[] entries)
         {
-            MessageBox.Show(string.Join(Environment.NewLine, entries.Select(e => e.Name + " = " + e.Value + " (" + e.Type + ")")), title);
+            MessageBox.Show(string.Join(Environment.NewLine, entries.Select(line)), title);
 
             main.setStatusBar(title + ": " + entries.Length + " shown");
 
