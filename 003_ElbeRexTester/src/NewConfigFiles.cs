@@ -34,9 +34,9 @@ namespace ElbeRexTester
                 if (string.IsNullOrEmpty(_path))
                 {
                     // InputBox returns an empty string when cancelled. _path is then empty,
-                    // CreateDirectory throws, the catch reports it, and the next call prompts for
-                    // the path again. Once set, _path is reused by every later name prompt in this
-                    // class.
+                    // CreateDirectory throws, the catch reports it and drops the path, and the next
+                    // call prompts for it again. Once its directory exists, _path is reused by every
+                    // later name prompt in this class.
                     _path = Interaction.InputBox("Enter the path / directory you want to use for old format Config files", "Config File Path", ElbeRexTester.Properties.Settings.Default.DEFAULT_PATH, -1, -1);
 
                     main.setStatusBar("Default path for Config Files set to: " + _path);
@@ -85,6 +85,8 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                // A path whose directory could not be made is dropped, so the next call asks again
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(LastError = "Exception creating new format Config File: " + e.Message);
             }
 
@@ -146,6 +148,7 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(LastError = "Exception opening new format Config File: " + e.Message);
             }
 
@@ -244,6 +247,7 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(LastError = "Exception saving new format Config File: " + e.Message);
             }
 

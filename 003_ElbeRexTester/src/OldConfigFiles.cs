@@ -56,6 +56,8 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                // A path whose directory could not be made is dropped, so the next call asks again
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(ElbeRexFile.setLastError("Exception creating old format Config File: " + e.Message));
             }
 
@@ -114,6 +116,7 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(ElbeRexFile.setLastError("Exception opening old format Config File: " + e.Message));
             }
 
@@ -205,6 +208,7 @@ namespace ElbeRexTester
             }
             catch (Exception e)
             {
+                if (!Directory.Exists(_path)) _path = null;
                 main.setStatusBar(ElbeRexFile.setLastError("Exception saving old format Config File: " + e.Message));
             }
 
