@@ -8,10 +8,10 @@ namespace MVDataServer {
 	public partial class Main : Form {
 		public Main() {
 			InitializeComponent();
-			// When settings cannot be read, the error appears in the status bar but is overwritten
-			// a moment later by the version text below, so it is only briefly visible.
+			// When settings cannot be read, the error is also shown in a box, because the version
+			// text below overwrites the status bar.
 			if( ! Data.ReadSettings() ) {
-				setStatusBar( Data.LastError );
+				MessageBox.Show( setStatusBar( Data.LastError ), "Reading Server Settings", MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 			// The hide option is loaded from Settings into the menu item at start-up, because
 			// showNotifications reads the check mark and not Settings.
@@ -611,6 +611,7 @@ namespace MVDataServer {
 			// history is enabled, so they cannot be used while no history is being kept.
 			HelpViewErrorMessagesMenuItem.Visible = HelpSetHistoryDepthMenuItem.Visible = false;
 			HelpEnableErrorHistoryMenuItem.Checked = Settings.ErrorHistoryEnabled;
+			HelpEnableErrorHistoryMenuItem.Text = ( Settings.ErrorHistoryEnabled ? "Disable" : "Enable" ) + " Error Message History";
 			if( HelpEnableErrorHistoryMenuItem.Checked ) {
 				HelpViewErrorMessagesMenuItem.Visible = HelpSetHistoryDepthMenuItem.Visible = true;
 			}
