@@ -212,7 +212,7 @@ namespace ElbeRex
 		public bool findFirst(out ElbeRexEntry entry)
 		{
 			// update the section name
-			if(_globals.Count == 0 && _secname == null) // global count is zero, section name is null
+			if(_globals.Count == 0) // global count is zero, whatever section an earlier walk stopped in
 			{
 				_secname = findFirstSection(); //this function can return null if there are no existing sections
 				if(_secname == null)  //so if there are no sections, set entry=null and return false (not found)
@@ -220,7 +220,14 @@ namespace ElbeRex
 					entry = null;
 					return false;
 				}
-				return findFirst(_secname,out entry);  
+				while(!findFirst(_secname,out entry))  // an empty section is passed over
+				{
+					if((_secname = findNextSection())==null)  // no section has entries
+					{
+						return false;
+					}
+				}
+				return true;
 			}
 			// The enumerator walks a snapshot array, so entries added or removed after findFirst
 			// are not seen until findFirst is called again.
@@ -262,8 +269,10 @@ namespace ElbeRex
 		public bool findNext(out ElbeRexEntry entry)
 		{
 			// The index is advanced before the bounds check. Once past the end it keeps growing on
-			// each further call, and the method keeps returning false.
-			if(_globals.Count <= ++_gindex)
+			// each further call, and the method keeps returning false. The bound is the snapshot's,
+			// so entries added or deleted during the walk neither overrun nor shorten it; a section's
+			// snapshot holds no global entries and ends it.
+			if(_items != null && (_items.Length <= ++_gindex || _items[_gindex].Section != null))
 			{
 				entry = null;
 				return false;
@@ -284,8 +293,8 @@ namespace ElbeRex
 		{
 			// This relies on _section and _items still holding the snapshot from
 			// findFirst(section). Any lookup in between that calls getSection or rebuilds _items
-			// repositions it.
-			if(_section == null || _section.Count <= ++_sindex)
+			// repositions it. Entries added during the walk are not indexed past the snapshot.
+			if(_section == null || _section.Count <= ++_sindex || _items != null && _items.Length <= _sindex)
 			{
 				entry = null;
 				return false;

@@ -122,10 +122,9 @@ namespace ElbeRex
                 FileInfo xmlFile = new FileInfo(_filename);
                 if (xmlFile.Exists)
                 {
-                    // The copy lands beside the target as filename.ext.tmp; CopyTo throws if that
-                    // file already exists from an earlier run, which sends the save into the catch
-                    // with nothing written or deleted.
-                    xmlFile.CopyTo(_filename + TMP);
+                    // The copy lands beside the target as filename.ext.tmp, replacing one left
+                    // over from an earlier interrupted save.
+                    xmlFile.CopyTo(_filename + TMP, true);
                     // The original is deleted before writing so the writer starts from no file;
                     // from here until the write succeeds the only copy of the old settings is the
                     // .tmp file.
@@ -203,7 +202,7 @@ namespace ElbeRex
                     }
                     // When overwrite is true the existing file is backed up and restored on
                     // failure exactly as in saveFile.
-                    xmlFile.CopyTo(_filename + TMP);
+                    xmlFile.CopyTo(_filename + TMP, true);
                     xmlFile.Delete();
                     backup = true;
                 }
@@ -640,10 +639,14 @@ namespace ElbeRex
                 for (; item != null; item = xmldata.getNext())    // Get the next entry in the file and add
                 {
                     // A node starts a section; every element after it belongs to that section
-                    // until the next node, since section is never reset to null.
+                    // until the section is closed.
                     if (item.isNode()) // This is a section name;
                     {
                         section = item.getName();
+                    }
+                    else if (item.isClose())
+                    {
+                        section = null;
                     }
                     else if (item.isElement() || item.isEmpty())
                     {
@@ -741,14 +744,19 @@ namespace ElbeRex
                 while (entry != null)
                 {
                     // Entries with no section are written at the root wherever they occur in the
-                    // sequence, including between sections.
+                    // sequence, including between sections, so an open section is closed first.
                     if (entry.Section == null)
                     {   // Add at root if no sections used, no other place to put items
+                        if (section != null)
+                        {
+                            xmldata.addClose(section);
+                            section = null;
+                        }
                         addEntry(xmldata, entry);
                     }
                     else
                     {
-                        if (section == null) //Start the first section
+                        if (section == null) //Start the first section, or one after a root entry
                         {
                             xmldata.addComment("Start of Section: " + entry.SafeSection);
                             xmldata.addNode(entry.SafeSection);
