@@ -74,5 +74,41 @@ namespace Tests
                 Assert.True(read.saveFile(), ElbeRex.ElbeRexFile.getLastError());
             }
         }
+
+        // The cursor getters with the cursor on the last item of the list.
+        [Fact]
+        public void XmlDataCursorGettersOnLastItem()
+        {
+            XMLData data = new XMLData();
+            data.addElement("host", "localhost", new ArrayList { new XMLData.Attribute("env", "test") });
+            Assert.NotNull(data.getFirst());
+            Assert.Equal("host", data.getName());
+            Assert.Equal("localhost", data.getValue());
+            Assert.Equal(XMLData.ItemType.ELEMENT, data.getType());
+            Assert.Equal("test", ((XMLData.Attribute)data.getAttributes()[0]).getValue());
+        }
+
+        // A built document read back before saving, then saved with its declaration kept and read
+        // through MelroDor's parser and through System.Xml.
+        [Fact]
+        public void XmlDocumentWithDeclarationReadBeforeAndAfterSaving()
+        {
+            XMLData data = new XMLData();
+            data.addRoot("config");
+            data.addElement("name", "site");
+            data.addClose("config");
+            XMLBuilder builder = new XMLBuilder(data, new System.Xml.XmlWriterSettings());
+            Assert.Contains("<name>site</name>", builder.getDocument());
+            string file = TempFile("decl.xml");
+            builder.saveDocument(file);
+
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(file);
+            Assert.Equal("site", doc.DocumentElement["name"].InnerText);
+            XMLParser parser = new XMLParser(new FileInfo(file));
+            parser.parse();
+            Assert.Equal("site", parser.getXMLData().findFirst("name").getValue());
+            parser.close();
+        }
     }
 }

@@ -94,8 +94,7 @@ namespace MelroDor
       try
       {
         _document = new StringBuilder() ;
-        // The writer writes into _document, so getDocument only sees text the writer has already
-        // flushed into it.
+        // The writer writes into _document, so getDocument flushes it before reading the text.
         _writer = System.Xml.XmlWriter.Create( _document, _settings ) ;        
         _writer.WriteStartDocument( STANDALONE ) ;
         
@@ -143,6 +142,7 @@ namespace MelroDor
           // produce well-formed output.
           _writer.WriteEndDocument() ;
           _writer.Close() ;
+          _writer = null ;
         }
         
         if( _document == null || _document.Length == 0 )
@@ -153,9 +153,9 @@ namespace MelroDor
         // merged with it.
         if( file.Exists ) file.Delete() ;
         
-        // The file is written with the StreamWriter default encoding, not with the encoding in the
-        // writer settings.
-        StreamWriter writer = new StreamWriter( filename ) ;
+        // The text was written into a string, so a declaration kept in it names utf-16 and the file
+        // is then written in UTF-16; without one it has the StreamWriter default encoding, UTF-8.
+        StreamWriter writer = _settings.OmitXmlDeclaration ? new StreamWriter( filename ) : new StreamWriter( filename, false, Encoding.Unicode ) ;
         writer.Write( _document.ToString() ) ;
         writer.Close() ;
         
@@ -170,6 +170,8 @@ namespace MelroDor
     // Get Document Method
     public String getDocument()
     {
+      // The writer holds back what it has been given until it is flushed.
+      if( _writer != null ) _writer.Flush() ;
       if( _document == null || _document.Length == 0 )
         throw new Exception( "No XML Document available" ) ;
         

@@ -256,10 +256,9 @@ namespace MelroDor
     public String getName()
     {
       if( _data.Count == 0 ) return null ;
-      // These cursor getters return null or UNDEFINED when the cursor is on the last item, not
-      // only when it is past the end. For example, with 3 items and _current set to 2, this
-      // returns null.
-      if( _current + 1 >= _data.Count ) return null ;
+      // These cursor getters return null or UNDEFINED only when the cursor is past the end, as
+      // the filtered getNext leaves it when nothing more matches.
+      if( _current >= _data.Count ) return null ;
       return ((DataItem)_data[_current]).getName() ;
     }
     
@@ -290,7 +289,7 @@ namespace MelroDor
     public String getValue()
     {
       if( _data.Count == 0 ) return null ;
-      if( _current + 1 >= _data.Count ) return null ;
+      if( _current >= _data.Count ) return null ;
       
       DataItem item = (DataItem)_data[_current] ;
       if( item == null ) return null ;
@@ -325,7 +324,7 @@ namespace MelroDor
     public ItemType getType()
     {
       if( _data.Count == 0 ) return ItemType.UNDEFINED ;
-      if( _current + 1 >= _data.Count ) return ItemType.UNDEFINED ;
+      if( _current >= _data.Count ) return ItemType.UNDEFINED ;
       
       DataItem item = (DataItem)_data[_current] ;
       if( item == null ) return ItemType.UNDEFINED ;
@@ -357,7 +356,7 @@ namespace MelroDor
     public ArrayList getAttributes()
     {
       if( _data.Count == 0 ) return null ;
-      if( _current + 1 >= _data.Count ) return null ;
+      if( _current >= _data.Count ) return null ;
 
       DataItem item = (DataItem)_data[_current] ;
       if( item == null ) return null ;

@@ -27,6 +27,8 @@ namespace MelroDor
     {
       _display = display ;
       FileInfo file = new FileInfo( filename ) ;
+      // The writer is shared, so one opened by an earlier logger is closed before it is replaced.
+      if( _out != null ) _out.Close() ;
       _out = file.CreateText() ;
       // File output depends on XMLParser.PRINT. When it is false, the file opened here is created
       // but never written.
