@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.MemoryMappedFiles;
+using System.Linq;
 using System.Reflection;
 using DorraNo;
 using Xunit;
@@ -49,6 +51,12 @@ namespace Tests
             object mmf = typeof(DataShare).GetField("_shareMmf", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(share);
             FieldInfo acc = mmf.GetType().GetField("_dataAcc", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
             return ((MemoryMappedViewAccessor)acc.GetValue(mmf)).ReadByte(0);
+        }
+
+        // Calls a static internal method of DorraNo (Global, GlobalMmf) by reflection
+        static object Call(string type, string method, params object[] args)
+        {
+            return typeof(Data).Assembly.GetType("DorraNo." + type).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
         }
 
         [Fact]
@@ -102,6 +110,47 @@ namespace Tests
             DataShare share = Post("remote", "hello");
             Assert.Equal("hello|42|hello|2", Client("share " + StoreFixture.Name + " remote " + share.ID));
             Data.CloseDataShare(share, true);
+        }
+
+        [Fact]
+        public void HeaderSlotsAreCountedToTheLastAndAFreedSlotIsTakenAgain()
+        {
+            // Takes every free header slot, as posting does, then frees one and takes a slot again
+            List<int> taken = new List<int>();
+            int slot;
+            while ((slot = (int)Call("Global", "getNextHeaderSlot", 1000000L + taken.Count)) >= 0) taken.Add(slot);
+            try
+            {
+                Assert.Equal(ShareList.Capacity, ShareStore.Count);
+                Call("GlobalMmf", "clearHeader", taken[0], true);
+                Assert.Equal(taken[0], (int)Call("Global", "getNextHeaderSlot", 999999L));
+            }
+            finally
+            {
+                foreach (int s in taken) Call("GlobalMmf", "clearHeader", s, true);
+            }
+        }
+
+        [Fact]
+        public void SharesAreSortedByDateStamp()
+        {
+            // The share made first, with the lower ID, carries the later date stamp
+            Header first = Data.CreateDataShare("made first", "tests").Header;
+            Header second = Data.CreateDataShare("made second", "tests").Header;
+            first.DateStamp = 2;
+            second.DateStamp = 1;
+            List<Header> sorted = new ShareList.Sort(ShareList.Sort.SORTBY.DATESTAMP).sortList(new List<Header> { first, second });
+            Assert.Equal(new[] { "made second", "made first" }, sorted.Select(h => h.Name));
+        }
+
+        [Fact]
+        public void ShareWithNoNameLeavesTheListWhenItsLastUserCloses()
+        {
+            DataShare share = Post(null, "unnamed");
+            DataShare copy = Data.OpenDataShare(share.ID);
+            Assert.True(Data.CloseDataShare(share));
+            Assert.False(share.Posted);
+            copy.Close();
         }
     }
 }

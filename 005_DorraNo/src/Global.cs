@@ -180,8 +180,8 @@ namespace DorraNo
 
                 lock (_glbLock)
                 {
-                    // When the global lock is not obtained, nothing is read or written and the
-                    // cached LastID from an earlier call is returned.
+                    // When the global lock is not obtained, nothing is read or written and -1 is
+                    // returned, so an ID handed out before is not handed out again.
                     if (GlobalMmf.getGlobalLock())
                     {
                         if (!GlobalMmf.ReadGlobalArea(ref _glb)) return -1;
@@ -190,6 +190,7 @@ namespace DorraNo
 
                         if (!GlobalMmf.WriteGlobalArea(ref _glb)) return -1;
                     }
+                    else return -1;
                 }
 
                 return _glb.LastID;
@@ -252,9 +253,9 @@ namespace DorraNo
                         // starting at slot + 1 never returns this slot.
                         GlobalMmf.setHeaderValue(Header.getHeaderFieldOffset(slot, Header.HDR_ID_OFFSET), id);
                         next = getNextFreeHdrSlot(slot + 1);
-                        // HdrCount is raised only when another free slot was found. When the list
-                        // fills up, NextHdrSlot becomes -1 and the count is left as it was.
-                        if (next > -1) _glb.HdrCount++;
+                        // HdrCount counts the slot just taken. When the list fills up,
+                        // NextHdrSlot becomes -1.
+                        _glb.HdrCount++;
 
                         _glb.NextHdrSlot = next;
 
@@ -274,8 +275,9 @@ namespace DorraNo
             }
         }
         /// <summary>
-        /// Returns the slot to the pool. NextHdrSlot is pulled back to the lowest freed slot so
-        /// that later allocations fill gaps first. Clearing the slot's ID field is not done here.
+        /// Returns the slot to the pool. NextHdrSlot is pulled back to the lowest freed slot, or set
+        /// to it when the list was full, so that later allocations fill gaps first. Clearing the
+        /// slot's ID field is not done here.
         /// </summary>
         internal static int freeHeaderSlot(int slot)
         {
@@ -291,7 +293,7 @@ namespace DorraNo
                     if (GlobalMmf.getGlobalLock())
                     {
                         if (!GlobalMmf.ReadGlobalArea(ref _glb)) return -1;
-                        if (_glb.NextHdrSlot > slot) _glb.NextHdrSlot = slot;
+                        if (_glb.NextHdrSlot > slot || _glb.NextHdrSlot < 0) _glb.NextHdrSlot = slot;
                         _glb.HdrCount--;
 
                         if (!GlobalMmf.WriteGlobalArea(ref _glb)) return -1;

@@ -245,8 +245,7 @@ namespace DorraNo {
         int index = 0;
 
         foreach(Header header in shares) {
-          // This keys on header.ID, the same as sortByID, not on DateStamp.
-          sd.Add(header.ID, index++);
+          sd.Add(header.DateStamp, index++);
         } // foreach
         if(sd.Count > 0) {
           if(_descending) { // descending
@@ -456,7 +455,7 @@ namespace DorraNo {
           if(GlobalMmf.clearHeader(_headers[header.ID], false)) {
             if(_headers.ContainsKey(header.ID))
               _headers.Remove(header.ID);
-            if(_names.ContainsKey(header.Name))
+            if(!String.IsNullOrEmpty(header.Name) && _names.ContainsKey(header.Name))
               _names.Remove(header.Name);
             header.Posted = false;
             return true;
