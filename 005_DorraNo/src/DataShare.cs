@@ -348,6 +348,8 @@ namespace DorraNo
                 if (Write() == -1)
                 {
                     Data.LastError = "Post of DataShare failed: " + Data.LastError;
+                    _shareMmf.Close(true);
+                    this.DataHeader.delHeaderData(this);
                     return -1;
                 }
 
@@ -355,6 +357,8 @@ namespace DorraNo
                 if (ShareList.addShare(this.Header) == -1)
                 {
                     Data.LastError = "Unable to Post DataShare: " + Data.LastError;
+                    _shareMmf.Close(true);
+                    this.DataHeader.delHeaderData(this);
                     return -1;
                 }
 
@@ -663,6 +667,7 @@ namespace DorraNo
                     if (!dataShare.getLockForEditing())
                     {
                         Data.LastError = "Unable to get the Lock for the Data Share";
+                        dataShare._shareMmf.Close(true);
                         return null;
                     }
 
@@ -670,6 +675,9 @@ namespace DorraNo
                 if (dataShare.Read() == -1)  // the Item data should all be here.
                 {
                     Data.LastError = "Unable to open and read the DataShare: " + Data.LastError;
+                    // The lock taken above and the mapping made for this open are released
+                    dataShare.releaseLock();
+                    dataShare._shareMmf.Close(true);
                     return null;
                 }
 

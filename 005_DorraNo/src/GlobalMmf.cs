@@ -190,12 +190,12 @@ namespace DorraNo
                     // because other processes may have joined or left since.
                     glb.Users = getGlobalInt(Global.GLB_USERS_OFFSET);
                     setGlobalValue(Global.GLB_USERS_OFFSET, --glb.Users);
-                    // Only the last user disposes. Otherwise the handles are just dropped from the
-                    // statics, and the view and mapping stay open until finalised.
+                    // This process's view and mapping are disposed; the area stays for the other
+                    // users, and only the last user removes its files.
+                    if (_globalAcc != null) _globalAcc.Dispose();
+                    if (_globalMmf != null) _globalMmf.Dispose();
                     if (glb.Users == 0)
                     {
-                        if (_globalAcc != null) _globalAcc.Dispose();
-                        if (_globalMmf != null) _globalMmf.Dispose();
                         // On Unix the files behind the store's maps go with its last user
                         if (Environment.OSVersion.Platform == PlatformID.Unix)
                         {
@@ -291,8 +291,8 @@ namespace DorraNo
                  * 
                 **********************************************************/
                 int Count = 0;
-                // Polling runs outside _globalLock so other threads of this process are not
-                // blocked for up to about 30 seconds.
+                // Polling sleeps outside _globalLock so other threads of this process are not
+                // blocked for up to about 30 seconds; each test and set is made under it.
                 while (lck)
                 {
                     Thread.Sleep(GLOBAL_LOCK_INTERVAL);
@@ -305,7 +305,11 @@ namespace DorraNo
                             "must have aborted";
                         break;
                     }
-                    lck = _globalAcc.ReadBoolean(Global.GLB_LOCKED_OFFSET);
+                    lock (_globalLock)
+                    {
+                        lck = _globalAcc.ReadBoolean(Global.GLB_LOCKED_OFFSET);
+                        if (!lck) _globalAcc.Write(Global.GLB_LOCKED_OFFSET, true);
+                    }
                 }
 
                 //---Set the lock
@@ -499,13 +503,10 @@ namespace DorraNo
                 if (_headersMmf == null) return;
                 lock (_headersLock)
                 {
-                    // The list is disposed only when at most one Global user remains. The Global
-                    // Area must still be open here, so call this before CloseGlobalArea.
-                    if (getGlobalInt(Global.GLB_USERS_OFFSET) <= 1)
-                    {
-                        if (_headersAcc != null) _headersAcc.Dispose();
-                        if (_headersMmf != null) _headersMmf.Dispose();
-                    }
+                    // This process's view and mapping of the list are disposed; other users keep
+                    // their own. Call this before CloseGlobalArea.
+                    if (_headersAcc != null) _headersAcc.Dispose();
+                    if (_headersMmf != null) _headersMmf.Dispose();
                     _headersAcc = null; _headersMmf = null;
                 }
             }
@@ -698,20 +699,19 @@ namespace DorraNo
 
         /// <summary>
         /// Drops one user from the slot. When the last user goes, or force is true, the whole slot
-        /// is zeroed and returned to Global's free slots. The user count is read before the list is
-        /// validated and outside the lock.
+        /// is zeroed and returned to Global's free slots. The user count is read and written under
+        /// the lock.
         /// </summary>
         internal static bool clearHeader(int slot, bool force = false)
         {
-            int users = getHeaderInt(Header.getHeaderFieldOffset(
-                slot, Header.HDR_USERS_OFFSET));
-
             try
             {
                 if (!validateHeaderListOpen()) return false;
 
                 lock (_headersLock)
                 {
+                    int users = getHeaderInt(Header.getHeaderFieldOffset(
+                        slot, Header.HDR_USERS_OFFSET));
                     // A slot with 1 user, or with 0 or -1 from a failed read, is wiped. A slot
                     // with 3 users is left at 2.
                     if (force || users <= 1)
@@ -731,7 +731,7 @@ namespace DorraNo
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_USERS_OFFSET), 0);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
-                            Header.HDR_DATE_OFFSET), (int)0);
+                            Header.HDR_DATE_OFFSET), (long)0);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_DIRTY_OFFSET), false);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
@@ -767,7 +767,6 @@ namespace DorraNo
                     ex.Message;
                 return false;
             }
-            finally { releaseGlobalLock(); }
         }
 
         /// <summary>
@@ -854,7 +853,8 @@ namespace DorraNo
         }
 
         /// <summary>
-        /// This is the per-slot counterpart of getGlobalLock. Polling runs outside _headersLock.
+        /// This is the per-slot counterpart of getGlobalLock. Polling sleeps outside _headersLock;
+        /// each test and set is made under it.
         /// After about 30 seconds the flag is forced, unless waitForever is true, in which case it
         /// waits until the flag clears.
         /// </summary>
@@ -895,8 +895,13 @@ namespace DorraNo
                                 "must have aborted";
                             break;
                         }
-                    lck = getHeaderBool(Header.getHeaderFieldOffset(
-                        slot, Header.HDR_LOCKED_OFFSET));
+                    lock (_headersLock)
+                    {
+                        lck = getHeaderBool(Header.getHeaderFieldOffset(
+                            slot, Header.HDR_LOCKED_OFFSET));
+                        if (!lck) setHeaderValue(Header.getHeaderFieldOffset(
+                            slot, Header.HDR_LOCKED_OFFSET), true);
+                    }
                 }
 
                 //---Set the lock

@@ -224,15 +224,13 @@ namespace DorraNo
             return ticks;
         }
         /// <summary>
-        /// Fails for an unposted header. If the flag is clear, it is simply set. Otherwise
-        /// GlobalMmf waits on the slot's lock, with waitForever deciding whether to wait without
+        /// Fails for an unposted header. Otherwise GlobalMmf tests and sets the slot's flag under
+        /// its lock, and waits while it is held, with waitForever deciding whether to wait without
         /// limit.
         /// </summary>
         internal bool getHeaderLock(bool waitForever = false) {
             if (!Posted) 
                 return false; 
-            else if (!Locked)
-                return setHeaderLocked(true);
             else 
                 return _hdr.Locked = GlobalMmf.getHeaderLock(Slot, waitForever);
         }

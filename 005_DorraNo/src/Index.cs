@@ -114,7 +114,7 @@ namespace DorraNo {
       int entrySize = 0;
       int numEntries = 0;
       int entryLength = 0;
-      int numItems = entries.Count;
+      int numItems = _parent.AllItems.Count;
 
       Dictionary<int, long> offsets = new Dictionary<int, long>(numItems);
 

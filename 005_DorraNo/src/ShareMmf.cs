@@ -271,14 +271,13 @@ namespace DorraNo {
                     if (delim == -1)                                // No delimiter found
                         indexEntry.Name = nameCode;
                     else {
-                        // The Substring length comes from extra, the byte count read, not from the
-                        // string length, which may be shorter after the cut at a zero byte. That
-                        // mismatch makes Substring throw, and the catch then returns null.
+                        // The Code runs to the end of the text as read, which may be shorter than
+                        // extra after the cut at a zero byte.
                         if (delim == 0)                              // It was the Code only
-                            indexEntry.Code = nameCode.Substring(1, (int)extra - 1);
+                            indexEntry.Code = nameCode.Substring(1);
                         else {
                             indexEntry.Name = nameCode.Substring(0, delim);
-                            indexEntry.Code = nameCode.Substring(delim + 1, (int)extra - (delim + 1));
+                            indexEntry.Code = nameCode.Substring(delim + 1);
                         }
                     }
                 }

@@ -28,7 +28,11 @@ namespace DorraNo
                 return false;
 
             else if (!ShareList.Open())
+            {
+                // The Global Area opened above is closed again, so its user count falls back
+                Global.Close();
                 return false;
+            }
 
             else return true;
         }
@@ -39,7 +43,10 @@ namespace DorraNo
             if (!Global.Open(name)) return false;
 
             else if (!ShareList.Open())
+            {
+                Global.Close();
                 return false;
+            }
 
             return true;
         }
@@ -47,8 +54,7 @@ namespace DorraNo
         public static void Close()
         {
             // The shares this process has open close first, while their headers are still in the
-            // store's list. The Header List closes before the Global Area because its close reads
-            // the Global user count.
+            // store's list. The Header List closes before the Global Area.
             DataShare.CloseAll();
             ShareList.Close();
             Global.Close();
