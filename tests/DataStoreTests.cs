@@ -42,6 +42,56 @@ namespace Tests
         }
 
         [Fact]
+        public void NamesFindTheirItemsAfterAddEditAndInsert()
+        {
+            DataPack pack = new DataPack();
+            Assert.Equal(0, pack.Add(1, "a/b"));
+            Assert.Equal(1, pack.GetInt("a_b"));
+            pack.Add(2, "b");
+            pack.Add(3);
+            Assert.NotNull(pack.Edit(2, new DataItem(3, "c", -1)));
+            Assert.Equal(3, pack.GetInt("c"));
+            Assert.Equal(2, pack.InsertRange(1, new[] { new DataItem(10, "x", -1), new DataItem(20, "c", -1), new DataItem(30, "y", -1) }));
+            Assert.Equal(2, pack.GetInt("b"));
+            Assert.Equal(30, pack.GetInt("y"));
+        }
+
+        [Fact]
+        public void MultiLineTextAndCodeDelimitersOpenInTheirPack()
+        {
+            DataPack inner = new DataPack();
+            inner.Add("line one\nline two", "text");
+            inner.Add("a}{b", "odd");
+            DataPack pack = new DataPack();
+            pack.Add(inner, "sub");
+            pack.Add(7, "after");
+            string dir = TempDir();
+            Assert.True(new DataStore(pack, "nested", dir).Save(), Data.LastError);
+
+            DataStore read = new DataStore("nested", dir);
+            Assert.Equal(2, read.ItemCount);
+            Assert.Equal(7, read.GetInt("after"));
+            Assert.Equal("a}{b", read.GetDatapack("sub").GetString("odd"));
+            Assert.Equal("line one\nline two", read.GetDatapack("sub").GetString("text").Replace("\r", ""));
+        }
+
+        [Fact]
+        public void SaveWritesToTheGivenFolderAndAFailedSaveKeepsTheItems()
+        {
+            DataPack pack = new DataPack();
+            pack.Add(1, "one");
+            DataStore store = new DataStore(pack, "store", TempDir());
+            string file = Path.Combine(TempDir(), "new", "store.mds");
+            Assert.True(store.Save(file), Data.LastError);
+            Assert.Equal(Path.GetDirectoryName(file), store.Path);
+
+            store.Add(2, "two");
+            store.FileName = Path.Combine(file, "store.mds");
+            Assert.False(store.Close());
+            Assert.Equal(2, store.ItemCount);
+        }
+
+        [Fact]
         public void OldFormatFileOpensAsElbeRexData()
         {
             string file = Path.Combine(TempDir(), "old.mvc");

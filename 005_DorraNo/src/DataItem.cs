@@ -30,13 +30,10 @@ namespace DorraNo
         private DataPack _dataPack = null;
 
         /// <summary>
-        /// The nested construction builds a separate object that is discarded, so this instance
-        /// keeps the field defaults, including a null _data. Type, Size and Count then throw until
-        /// _data is set.
+        /// Builds an unnamed STRING item with a null value, through the string constructor.
         /// </summary>
-        internal DataItem ()
+        internal DataItem () : this ((string)null, null, null)
         {
-            new DataItem ((string)null, null, null);
         }
 
         /// <summary>

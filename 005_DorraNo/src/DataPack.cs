@@ -589,10 +589,9 @@ namespace DorraNo
             }
             else
             {
-                // This replaces the whole item without touching _names; if value carries a
-                // different name, name lookups still point here under the old name.
-                _current = _dataItems[index] = value;
-                return Dirty = true;
+                // Edit replaces the whole item and moves its name in _names when value carries
+                // a different name.
+                return Edit(index, value) != null;
             }
         }
 
@@ -1735,11 +1734,10 @@ namespace DorraNo
                 _multiEdit = true; 
                 foreach (DataItem item in dataPack.Items)
                 {
-                    // index advances only as far as the loop runs, so the final adjustNamesIndex
-                    // call starts after the last inserted slot. Items rejected for duplicate names
-                    // return -1 but still advance index, so the next item lands one slot further
-                    // on than expected.
-                    if (Insert(index++, item) > -1) count++;
+                    // index advances only past inserted items, so the final adjustNamesIndex
+                    // call starts at the first original item after them. Items rejected for
+                    // duplicate names return -1 and take no slot.
+                    if (Insert(index, item) > -1) { index++; count++; }
                 }
                 // Collection has changed
                 Dirty = true;
@@ -1820,16 +1818,17 @@ namespace DorraNo
 
                 DataItem itemToEdit = Items[index];
 
-                // remove existing names from the names index;
-                if (!string.IsNullOrEmpty(itemToEdit.Name) && !itemToEdit.Name.Equals(dataItem.Name))
+                // move the name in the names index (either item may be unnamed);
+                if (itemToEdit.Name != dataItem.Name)
                 {
                     // Check for existing Data Item with the same name
-                    if (_names.ContainsKey(dataItem.Name))
+                    if (!string.IsNullOrEmpty(dataItem.Name) && _names.ContainsKey(dataItem.Name))
                     {
                         Data.LastError = "Unable to edit Data Item " + itemToEdit.Name + " at index # " + index.ToString() + ". The name " + dataItem.Name + " already exists in this DataPack / DataShare";
                         return null;
                     }
-                    _names.Remove(itemToEdit.Name);
+                    if (!string.IsNullOrEmpty(itemToEdit.Name))
+                        _names.Remove(itemToEdit.Name);
                     if (!string.IsNullOrEmpty(dataItem.Name))
                         _names.Add(dataItem.Name, index);
                 }
@@ -2730,7 +2729,7 @@ namespace DorraNo
             // Names are case-sensitive keys in _names, so "Total" and "total" may both be added.
             if (!ignoreDups && !string.IsNullOrEmpty(name))
             {
-                if (_names.ContainsKey(name))
+                if (_names.ContainsKey(name.Replace('/', '_')))
                 {
                     Data.LastError = "Cannot add Data Item. A Data Item with the Name " + name + " already exists in this Data Pack / Data Share / DataStore.";
                     return false;
@@ -2741,10 +2740,8 @@ namespace DorraNo
                     if (name.IndexOf("/") > -1) // Path characters not allowed should be reserved for paths
                     {
                         Data.LastError = "All / characters in the name changed to _";
-                        // String.Replace returns a new string, so the name stored below and the
-                        // item's own Name still contain any '/' characters; only LastError is
-                        // changed here.
-                        name.Replace('/', '_');
+                        // The name is registered as the item's own Name holds it, with '_' for '/'.
+                        name = name.Replace('/', '_');
                     }
                 }            
                 // Names are registered at _dataItems.Count, so every Add overload must append its

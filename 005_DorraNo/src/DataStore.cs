@@ -147,7 +147,7 @@ namespace DorraNo
         public bool Close(bool save = true, bool showDialog = false)
         {
             // Close returns true when nothing needs saving. It returns false only when a requested
-            // save fails, and the items are cleared either way.
+            // save fails, and then the items are kept.
             bool result = true;
 
             if (save && this.Dirty)
@@ -157,9 +157,8 @@ namespace DorraNo
                 result = this.Save(showDialog: showDialog);
             }
 
-            // Items are cleared even if the save failed, so unsaved changes are lost at that
-            // point.
-            this.Clear();
+            // Items are cleared only when nothing failed, so unsaved changes are not lost.
+            if (result) this.Clear();
 
             return result;
         }
@@ -316,7 +315,7 @@ namespace DorraNo
                 Data.LastError = null; // Clear the LastError indicator until we know there is an error.
 
                 // An empty store is never saved. Close on a dirty, empty store therefore returns
-                // false, but it still clears the store.
+                // false.
                 if (this.ItemCount == 0)
                 {
                     Data.LastError = "DataStore is empty";
@@ -372,7 +371,7 @@ namespace DorraNo
                 this.DataHeader = this.DataHeader.setHeaderData(this);
 
                 // Check that the directory exists and create it if not.
-                if (string.IsNullOrEmpty(this.Path)) this.Path = System.IO.Path.GetDirectoryName(this.FileName); // get the Path if not already set
+                this.Path = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(this.FileName)); // the Path of the file being written
                 // CreateDirectory also creates any missing parent folders.
                 if (!Directory.Exists(this.Path)) Directory.CreateDirectory(this.Path);
 
@@ -383,6 +382,7 @@ namespace DorraNo
                 if (dataLines == null)
                 {
                     Data.LastError = "Error saving DataStore " + this.Name + " to disk: " + Data.LastError;
+                    this.DataHeader.delHeaderData(this);
                     return false;
                 }
 
@@ -405,6 +405,7 @@ namespace DorraNo
             catch(System.Exception e)
             {
                 Data.LastError = "Exception saving DataStore " + this.Name + " to disk: " + e.Message;
+                this.DataHeader.delHeaderData(this);
                 return false;
             }
         }
@@ -451,8 +452,7 @@ namespace DorraNo
                 return null;
             }
 
-            // An extension is added only when the name has none. The file was checked above
-            // without it.
+            // The file was checked above as named, so it is returned as it is.
             return setFilename(filename);
         }
 
@@ -467,7 +467,7 @@ namespace DorraNo
             {
                 // ChangeExtension adds the leading dot itself, which is why CONFIG_EXT has none
                 // while DEFAULT_EXT does.
-                if (!System.IO.Path.HasExtension(filename)) return System.IO.Path.ChangeExtension(filename, DataStore.CONFIG_EXT);
+                if (!System.IO.Path.HasExtension(filename) && !File.Exists(filename)) return System.IO.Path.ChangeExtension(filename, DataStore.CONFIG_EXT);
             }
 
             return filename;
@@ -678,13 +678,12 @@ namespace DorraNo
                                 // The text before LINE_END is appended without a trailing newline,
                                 // so the value has no extra line break at its end.
                                 sb.Append(line.Substring(0, idx));
-                                // A multi-line item is added straight to the top-level list even
-                                // while a pack is being filled. It is not counted against that
-                                // pack.
+                                // A multi-line item goes where a one-line item would: into the
+                                // pack being filled, or into the top-level list.
                                 item = DataItem.CreateDataItem((DataType.TYPE)type, sb.ToString(), name, code);
-                                items.Add(item);
 
                                 continuing = false;
+                                goto addItem;
                             }
                         }
 
@@ -705,8 +704,8 @@ namespace DorraNo
                     // 5.
                     int start = DataStore.DATA_TYPE_IDX;
 
-                    // get any code description for this datatype
-                    if ((idx = line.IndexOf(DataStore.CODE_DELIM)) != -1)
+                    // get any code description for this datatype: it lies before the first field delimiter
+                    if ((idx = line.IndexOf(DataStore.CODE_DELIM, 0, line.IndexOf(DataStore.FIELD_DELIM))) != -1)
                     {
                         // Convert.ToByte throws if the type text is not a number from 0 to 255.
                         // The outer catch turns that into a decode failure.
@@ -809,6 +808,7 @@ namespace DorraNo
 
                     // We have got the first DataItem so we need to see if we add it to a DataPack as a nested item
                     // or add it directly to the DataItem List.
+                    addItem:
                     if (dItem != null)
                     {
                         // as long as there are room left in the DataPack then add the DataItem
