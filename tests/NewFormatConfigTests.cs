@@ -51,8 +51,39 @@ namespace Tests
         public void OpeningAMissingNameFails()
         {
             ElbeRexFile config = new ElbeRexFile();
+            Assert.True(config.newFile(TempFile("current")));
+            Assert.True(config.addEntry("title", "My Site"));
             Assert.False(config.openFile(TempFile("missing")));
             Assert.Contains("not found", Data.LastError);
+            Assert.Equal("My Site", config.getValue("title"));
+        }
+
+        [Fact]
+        public void UnknownNamesAreRefusedOrReadAsEmpty()
+        {
+            ElbeRexFile config = new ElbeRexFile();
+            Assert.True(config.addEntry("title", "My Site"));
+            Assert.False(config.addEntry("title", "host", "localhost"));
+            Assert.False(config.addEntry("", "port", 80));
+            Assert.True(config.addSection("db"));
+            Assert.Null(config.getValue("port"));
+            Assert.Null(config.getValue("db", "host"));
+            Assert.False(config.getBoolValue("db", "ssl"));
+        }
+
+        [Fact]
+        public void WalkingTheFileReachesSectionsAfterAnEmptyOne()
+        {
+            ElbeRexFile config = new ElbeRexFile();
+            Assert.True(config.addSection("db"));
+            config.clearAll();
+            Assert.True(config.addEntry("title", "My Site"));
+            Assert.True(config.addSection("empty"));
+            config.setEntry("db", "host", "localhost");
+            Assert.Equal("title", config.getFirst().Name);
+            Assert.Equal("host", config.getNext().Name);
+            Assert.Null(config.getNext());
+            Assert.Equal("db", config.getSectionEntries("db")[0].Section);
         }
     }
 }

@@ -205,8 +205,8 @@ namespace DorraNo
 		}
 		public bool addEntry(string section, string name, string value, ArrayList attribs = null)
 		{
-			// If no DATAPACK item has this name, getSection creates the section. If an entry (not
-			// a section) already has that name, getSection returns null and the call below throws.
+			// If no DATAPACK item has this name, getSection creates the section. If the name is
+			// empty or an entry (not a section) already has it, getSection returns null and this fails.
 			DataItem item = GetItem(section);
 			if (item != null && item.Type == DataType.TYPE.DATAPACK)
 			{
@@ -215,7 +215,7 @@ namespace DorraNo
 			else
 			{
 				DataPack _section = getSection(section);
-				return _section.Add(value, name) < 0 ? false : true;
+				return _section == null || _section.Add(value, name) < 0 ? false : true;
 			}
 		}
 		public bool addEntry(string name, bool value, ArrayList attribs = null)
@@ -232,7 +232,7 @@ namespace DorraNo
 			else
 			{
 				DataPack _section = getSection(section);
-				return _section.Add(value, name) < 0 ? false : true;
+				return _section == null || _section.Add(value, name) < 0 ? false : true;
 			}
 		}
 		public bool addEntry(string name, int value, ArrayList attribs = null)
@@ -249,7 +249,7 @@ namespace DorraNo
 			else
 			{
 				DataPack _section =  getSection(section);
-				return _section.Add(value, name) < 0 ? false : true;
+				return _section == null || _section.Add(value, name) < 0 ? false : true;
 			}
 		}
 
@@ -459,7 +459,8 @@ namespace DorraNo
 			
 			if (_sections.TryGetValue(section, out _section))
 			{
-				CurrentSection = section;
+				// The field is set, not CurrentSection, so the entry found last keeps its Section.
+				_sectionName = section;
 				foreach (DataItem item in _section)
 				{
 					if (item.Type != DataType.TYPE.DATAPACK)
@@ -645,8 +646,6 @@ namespace DorraNo
 			{
 				if ((_sectionName = findFirstSection()) == null)
 					return null;
-				// A section with no entries makes _current null here, so getNext returns null even
-				// when later sections still have entries.
 				findFirst(_sectionName, out _current);
 			}
 			else
@@ -657,7 +656,8 @@ namespace DorraNo
 					return null;
 				findFirst(_sectionName, out _current);
 			}
-			return _current;
+			// A section with no entries leaves _current null, so the walk goes on to the next section.
+			return _current ?? getNext();
 		}
 
 		/// <summary>
@@ -883,9 +883,9 @@ namespace DorraNo
 		/// <returns></returns>
 		public string getValue(string name)
 		{
-			// Throws NullReferenceException if the name is not found. The section overloads also
-			// throw when the section exists but the entry does not.
-			return GetItem(name).AsStringValue;
+			// A name that is not found gives null (false or 0 in the typed overloads), as a missing
+			// section does.
+			return GetItem(name)?.AsStringValue;
 		}
 		public string getValue(string section, string name)
 		{
@@ -895,13 +895,13 @@ namespace DorraNo
 			if (_sections.TryGetValue(section, out pack))
 			{
 				CurrentSection = section;
-				return pack.GetItem(name).AsStringValue;
+				return pack.GetItem(name)?.AsStringValue;
 			}
 			return null;
 		}
 		public bool getBoolValue(string name)
 		{
-			return GetItem(name).BoolValue;
+			return GetItem(name)?.BoolValue ?? false;
 		}
 		public bool getBoolValue(string section, string name)
 		{
@@ -911,13 +911,13 @@ namespace DorraNo
 			if (_sections.TryGetValue(section, out pack))
 			{
 				CurrentSection = section;
-				return pack.GetItem(name).BoolValue;
+				return pack.GetItem(name)?.BoolValue ?? false;
 			}
 			return false;
 		}
 		public int getIntValue(string name)
 		{
-			return GetItem(name).IntValue;
+			return GetItem(name)?.IntValue ?? 0;
 		}
 		public int getIntValue(string section, string name)
 		{
@@ -927,13 +927,13 @@ namespace DorraNo
 			if (_sections.TryGetValue(section, out pack))
 			{
 				CurrentSection = section;
-				return pack.GetItem(name).IntValue;
+				return pack.GetItem(name)?.IntValue ?? 0;
 			}
 			return 0;
 		}
 		public string getStringValue(string name)
 		{
-			return GetItem(name).StringValue;
+			return GetItem(name)?.StringValue;
 		}
 		public string getStringValue(string section, string name)
 		{
@@ -943,7 +943,7 @@ namespace DorraNo
 			if (_sections.TryGetValue(section, out pack))
 			{
 				CurrentSection = section;
-				return pack.GetItem(name).StringValue;
+				return pack.GetItem(name)?.StringValue;
 			}
 			return null;
 		}

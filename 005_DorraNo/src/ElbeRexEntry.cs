@@ -236,18 +236,18 @@ namespace DorraNo
             else
                 if (item.Type == DataType.TYPE.BOOL)
                 {
-                    // The section of the DataItem is not carried over. The entry built here has no
-                    // Section, and a later toDataItem gives an item without a section.
-                    return new ElbeRexEntry(item.Name, item.BoolValue);
+                    // The item's code holds its section, as toDataItem writes it, so the entry
+                    // keeps the section and a later toDataItem gives it back.
+                    return new ElbeRexEntry(item.Code, item.Name, item.BoolValue);
                 }
                 else
                     if (item.Type == DataType.TYPE.INT)
                     {
-                        return new ElbeRexEntry(item.Name, item.IntValue);
+                        return new ElbeRexEntry(item.Code, item.Name, item.IntValue);
                     }
                     else
                     {
-                        return new ElbeRexEntry(item.Name, item.AsStringValue);
+                        return new ElbeRexEntry(item.Code, item.Name, item.AsStringValue);
                     }
         }
 

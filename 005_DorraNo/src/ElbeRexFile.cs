@@ -126,10 +126,11 @@ namespace DorraNo
                     _data.Save(/* new filename */ null, /* confirm */ false);
                 }
 
-                // As in newFile, a null result leaves _data null and the previous data is lost.
-                _data = ElbeRexData.OpenFile(filename, appname);
-                if (_data != null)
+                // A null result leaves the previous data in place.
+                ElbeRexData data = ElbeRexData.OpenFile(filename, appname);
+                if (data != null)
                 {
+                    _data = data;
                     _appname = appname;
                     return true;
                 }
@@ -205,7 +206,7 @@ namespace DorraNo
         /// <summary>
         /// Close the open File
         /// Content will NOT be saved but turn off autowrite to save automatically.
-        /// Content will be cleared.
+        /// Content will be cleared, and kept only if saving changes fails.
         /// </summary>
         public void close()
         {
@@ -565,8 +566,7 @@ namespace DorraNo
 
         public ElbeRexEntry getEntry(string section, string name)
         {
-            // Unlike getEntry(name), this goes through toConfigEntry, so the returned entry has no
-            // Section, and a missing entry gives null with Data.LastError set.
+            // This goes through toConfigEntry, so a missing entry gives null with Data.LastError set.
             return ElbeRexEntry.toConfigEntry(_data.getSectionEntry(section, name));
         }
 
