@@ -58,6 +58,7 @@ namespace Tests
             string dataHome = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
             Assert.Equal("", Client("save dd.MM.yyyy 7", dataHome));
             Assert.Equal("dd.MM.yyyy|7|True", Client("read", dataHome));
+            Assert.Contains("Enable WCF Communications", File.ReadAllText(Path.Combine(dataHome, "DorraNo", "DataStores", "MVShareStore.dat")));
         }
 
         [Fact]

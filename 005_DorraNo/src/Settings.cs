@@ -312,8 +312,9 @@ namespace DorraNo {
 
                 // An empty store means a brand-new file. Each value is written after a
                 // description-only Add so the file reads as a commented list, and this relies on
-                // the store keeping insertion order.
+                // the store keeping insertion order. The communication records follow below.
                 if (_settings.ItemCount == 0) {
+                    _setup_v2_recs = true;
                     _settings.Add(INFO_SETTINGS_TITLE);         // Comment Line - No Data Code
                     _settings.Add(INFO_DEF_OWNER_INFO);
                     _settings.Add(DefaultOwnerUser, DEFAULT_OWNER_USER);
@@ -350,7 +351,7 @@ namespace DorraNo {
                     _settings.AddOrSet(ERROR_HISTORY_ENABLED, ErrorHistoryEnabled);
                     _settings.AddOrSet(ERROR_HISTORY_DEPTH, ErrorHistoryDepth);
                     // For an older-layout file these records do not exist yet, so they are left to
-                    // the append block below and the hosts file is not written on this pass.
+                    // the append block below, which also writes the hosts file.
                     if (!_setup_v2_recs) {
                         _settings.AddOrSet(COMS_ENABLED, ComsEnabled);
                         _settings.AddOrSet(ALLOW_REMOTE_HOSTS, AllowRemoteHosts);
@@ -359,10 +360,9 @@ namespace DorraNo {
                         SaveHosts();                            // Save Hosts
                     }
                 }
-                // This block also runs for a brand-new file, because _setup_v2_recs starts as
-                // false only on a type that was never read; it runs for a new file only when Read
-                // has set the flag. Clearing the flag first stops a second Save from appending the
-                // records again.
+                // This block runs for a brand-new file and for an older-layout file that Read
+                // flagged; it also writes the hosts file. Clearing the flag first stops a second
+                // Save from appending the records again.
                 if (_setup_v2_recs) {
                     _setup_v2_recs = false;
                     _settings.Add(INFO_COMS_ENABLED);
@@ -373,6 +373,7 @@ namespace DorraNo {
                     _settings.Add(OnlyKnownHosts, ONLY_KNOWN_HOSTS);
                     _settings.Add(INFO_ALLOW_GENERICS);
                     _settings.Add(AllowGenericConnections, ALLOW_GENERICS);
+                    SaveHosts();                                // Save Hosts
                 }
                 // The final result comes from the store's own Save. Failures inside SaveHosts are
                 // recorded in Data.LastError but do not change this result.
