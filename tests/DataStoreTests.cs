@@ -1,9 +1,13 @@
+using System;
 using System.IO;
+using System.Windows.Forms;
 using DorraNo;
 using Xunit;
 
 namespace Tests
 {
+    // Mono's forms and the Data.Current* statics are not safe to drive from two test threads at once
+    [Collection("Forms and Current")]
     public class DataStoreTests
     {
         static string TempDir()
@@ -11,6 +15,18 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        // Answers the dialog that the call shows, from a timer that ticks in the dialog's message loop
+        internal static T Answer<T>(Func<T> call, Action<Form> answer)
+        {
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (s, e) => { timer.Stop(); answer(Application.OpenForms[Application.OpenForms.Count - 1]); };
+                timer.Start();
+                return call();
+            }
         }
 
         [Fact]
@@ -59,6 +75,26 @@ namespace Tests
             Assert.Equal(5432, data.getIntValue("db", "port"));
             Assert.True(data.getBoolValue("cache", "enabled"));
             Assert.Equal(new[] { "db", "cache" }, data.getSectionNames());
+        }
+
+        [Fact]
+        public void ItemGettersLookInThePackOrStoreGiven()
+        {
+            DataPack current = new DataPack(), given = new DataPack();
+            current.Add(1, "n");
+            given.Add(2, "n");
+            Data.CurrentDataPack = current;
+            Assert.Equal(2, Data.GetDataPackItem("n", given).IntValue);
+            Data.CurrentDataStore = new DataStore(current);
+            Assert.Equal(2, Data.getDataStoreItem(0, new DataStore(given)).IntValue);
+        }
+
+        [Fact]
+        public void StoreDialogsWithNoStoreDoNotThrow()
+        {
+            Data.CurrentDataStore = null;
+            Assert.Null(Answer(() => Data.AddDataStoreHeaderData(), f => f.DialogResult = DialogResult.OK));
+            Assert.Equal(0, Answer(() => Data.EditDataStore(), f => f.DialogResult = DialogResult.Cancel).ItemCount);
         }
     }
 }

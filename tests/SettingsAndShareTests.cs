@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Reflection;
+using System.Windows.Forms;
 using DorraNo;
 using Xunit;
 
@@ -16,6 +17,7 @@ namespace Tests
         public void Dispose() { Data.CloseShareStore(); }
     }
 
+    [Collection("Forms and Current")]
     public class SettingsAndShareTests : IClassFixture<StoreFixture>
     {
         // Runs tests/ShareClient (the second process) and gives back what it printed
@@ -102,6 +104,18 @@ namespace Tests
             DataShare share = Post("remote", "hello");
             Assert.Equal("hello|42|hello|2", Client("share " + StoreFixture.Name + " remote " + share.ID));
             Data.CloseDataShare(share, true);
+        }
+
+        [Fact]
+        public void ShareItemGetterAndHeaderDialogUseTheShareGiven()
+        {
+            Data.CurrentDataShare = null;
+            Assert.Null(DataStoreTests.Answer(() => Data.AddDataShareHeaderData(), f => f.DialogResult = DialogResult.OK));
+            DataShare current = Data.CreateDataShare("current", "tests"), given = Data.CreateDataShare("given", "tests");
+            current.Add(1, "n");
+            given.Add(2, "n");
+            Data.CurrentDataShare = current;
+            Assert.Equal(2, Data.getDataShareItem("n", given).IntValue);
         }
     }
 }

@@ -788,10 +788,9 @@ namespace DorraNo
 		/// <returns>The DataItem or null</returns>
 		public static DataItem GetDataPackItem(int index, DataPack dataPack = null)
         {
-            // When no pack is current, the supplied pack becomes CurrentDataPack as a lasting side
-            // effect. When a pack is already current, the dataPack argument is ignored and the
-            // lookup runs on the current pack.
-            if (CurrentDataPack == null) CurrentDataPack = dataPack;
+            // A supplied pack becomes CurrentDataPack as a lasting side effect, and the lookup
+            // runs on it. Without one, the lookup runs on the current pack.
+            if (dataPack != null) CurrentDataPack = dataPack;
             if (CurrentDataPack == null)
             {
                 LastError = "Unable to find Data Item. There is no currently active DataPack";
@@ -808,9 +807,9 @@ namespace DorraNo
 		/// <returns></returns>
 		public static DataItem GetDataPackItem(string name, DataPack dataPack = null)
         {
-            // The same rule applies here: the argument is used only when nothing is current, and
-            // it then stays current after the call.
-            if (CurrentDataPack == null) CurrentDataPack = dataPack;
+            // The same rule applies here: a supplied pack is used, and it then stays current
+            // after the call.
+            if (dataPack != null) CurrentDataPack = dataPack;
             if (CurrentDataPack == null)
             {
                 LastError = "Unable to find Data Item. There is no currently active DataPack";
@@ -1115,10 +1114,9 @@ namespace DorraNo
 			if (dataShare != null) header = dataShare.DataHeader;
 
 			AddHeaderItem form = new AddHeaderItem( header );
-			if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			// With no share available the answer has nowhere to go, so it is dropped
+			if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK && dataShare != null)
 			{
-				// If no share was available, header is null and an OK result dereferences a null
-				// dataShare here.
 				dataShare.DataHeader = form.DataHeader;	// replaces header
 			}
 
@@ -1247,9 +1245,8 @@ namespace DorraNo
 		/// <returns></returns>
 		public static DataItem getDataShareItem(int index, DataShare dataShare = null)
         {
-            // When no share is current, the supplied share becomes CurrentDataShare for later
-            // calls. Otherwise the argument is ignored.
-            if (CurrentDataShare == null) CurrentDataShare = dataShare;
+            // A supplied share is used and becomes CurrentDataShare for later calls.
+            if (dataShare != null) CurrentDataShare = dataShare;
             if (CurrentDataShare == null)
             {
                 LastError = "Unable to find Data Item. There is no currently active DataShare";
@@ -1266,9 +1263,8 @@ namespace DorraNo
 		/// <returns></returns>
 		public static DataItem getDataShareItem(string name, DataShare dataShare = null)
         {
-            // The argument only fills an empty CurrentDataShare. An already-current share takes
-            // precedence over it.
-            if (CurrentDataShare == null) CurrentDataShare = dataShare;
+            // A supplied share takes precedence over an already-current one and replaces it.
+            if (dataShare != null) CurrentDataShare = dataShare;
             if (CurrentDataShare == null)
             {
                 LastError = "Unable to find Data Item. There is no currently active DataShare";
@@ -1434,6 +1430,8 @@ namespace DorraNo
 		public static DataStore EditDataStore(DataStore dataStore = null)
 		{
 			if (dataStore == null) dataStore = CurrentDataStore;
+			// As in EditDataPack, with no store given and none current an empty one is edited
+			if (dataStore == null) dataStore = new DataStore( new DataPack( 0 ) );
 
 			// The store is copied through its DataPack view with a null path, so the copy keeps
 			// the name but not the file location.
@@ -1508,9 +1506,9 @@ namespace DorraNo
 			if (dataStore != null) header = dataStore.DataHeader;
 
 			AddHeaderItem form = new AddHeaderItem( header );
-			if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			// As above, with no store available the answer is dropped
+			if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK && dataStore != null)
 			{
-				// As above, an OK result with no store available dereferences null.
 				dataStore.DataHeader = form.DataHeader;
 			}
 
@@ -1549,10 +1547,10 @@ namespace DorraNo
 			bool ok = dataStore.Close( save, showDialog );
 			if (ok)
 			{
-				// Only the local is cleared here. CurrentDataStore is reset on the next line
-				// whether or not the closed store was the current one.
+				// CurrentDataStore is cleared only when the closed store is the current one, so
+				// closing some other store leaves the current one in place.
+				if (dataStore == CurrentDataStore) CurrentDataStore = null;
 				dataStore = null;
-				CurrentDataStore = null;
 			}
 			return ok;
 		}
@@ -1570,10 +1568,9 @@ namespace DorraNo
 			bool ok = dataStore.Delete();
 			if (ok)
 			{
-				// CurrentDataStore is cleared after any successful delete, even when the deleted
-				// store was not the current one.
+				// CurrentDataStore is cleared only when the deleted store is the current one.
+				if (dataStore == CurrentDataStore) CurrentDataStore = null;
 				dataStore = null;
-				CurrentDataStore = null;
 			}
 			return ok;
 		}
@@ -1672,9 +1669,8 @@ namespace DorraNo
 		/// <returns>The DataItem or null</returns>
 		public static DataItem getDataStoreItem(int index, DataStore dataStore = null)
 		{
-			// When no store is current, the supplied store becomes CurrentDataStore for later
-			// calls. Otherwise the argument is ignored.
-			if (CurrentDataStore == null) CurrentDataStore = dataStore;
+			// A supplied store is used and becomes CurrentDataStore for later calls.
+			if (dataStore != null) CurrentDataStore = dataStore;
 			if (CurrentDataStore == null)
 			{
 				LastError = "Unable to find Data Item. There is no currently active DataStore";
@@ -1691,9 +1687,8 @@ namespace DorraNo
 		/// <returns></returns>
 		public static DataItem getDataStoreItem(string name, DataStore dataStore = null)
 		{
-			// The argument only fills an empty CurrentDataStore. An already-current store takes
-			// precedence over it.
-			if (CurrentDataStore == null) CurrentDataStore = dataStore;
+			// A supplied store takes precedence over an already-current one and replaces it.
+			if (dataStore != null) CurrentDataStore = dataStore;
 			if (CurrentDataStore == null)
 			{
 				LastError = "Unable to find Data Item. There is no currently active DataStore";
