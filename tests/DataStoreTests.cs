@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DorraNo;
+using DorraNo.forms;
 using Xunit;
 
 namespace Tests
@@ -15,6 +17,20 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        // Runs a form's private handler, as a click on its control does
+        internal static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        // A list raises its selection events only once its window exists
+        internal static T Find<T>(Form form, string name) where T : Control
+        {
+            T control = (T)form.Controls.Find(name, true)[0];
+            control.Handle.ToString();
+            return control;
         }
 
         // Answers the dialog that the call shows, from a timer that ticks in the dialog's message loop
@@ -95,6 +111,43 @@ namespace Tests
             Data.CurrentDataStore = null;
             Assert.Null(Answer(() => Data.AddDataStoreHeaderData(), f => f.DialogResult = DialogResult.OK));
             Assert.Equal(0, Answer(() => Data.EditDataStore(), f => f.DialogResult = DialogResult.Cancel).ItemCount);
+        }
+
+        [Fact]
+        public void EditDataItemsDeletesAndEditsTheRowsPicked()
+        {
+            DataPack pack = new DataPack();
+            pack.Add("a"); pack.Add("b"); pack.Add("c");
+            EditDataItems form = new EditDataItems(pack);
+            ListView list = Find<ListView>(form, "ListView");
+            list.Items[0].Selected = true;
+            Click(form, "DeleteBtn_Click");
+            list.Items[0].Selected = true;
+            Click(form, "DeleteBtn_Click");
+            Assert.Equal("c", pack.Items[0].StringValue);
+
+            DataStore store = new DataStore(pack);
+            store.CodeDescription = "Reference";
+            form = new EditDataItems(store);
+            Find<ListView>(form, "ListView").Items[0].Selected = true;
+            string caption = null;
+            // The edit dialog's third control is its Code label
+            Answer(() => { Click(form, "EditBtn_Click"); return 0; }, f => { caption = f.Controls[2].Text; f.DialogResult = DialogResult.Cancel; });
+            Assert.Equal("Reference", caption);
+        }
+
+        [Fact]
+        public void MergeSelectCreateOrOpenDropsTheSourceChosenBefore()
+        {
+            Data.CurrentDataStore = new DataStore(new DataPack());
+            MergeSelect form = new MergeSelect(new DataPack());
+            Find<CheckBox>(form, "DataStoreCheckBox").Checked = true;
+            Assert.NotNull(form.DataPack2);
+            Find<CheckBox>(form, "CreateCheckBox").Checked = true;
+            Assert.Null(form.DataPack2);
+            Find<CheckBox>(form, "DataStoreCheckBox").Checked = true;
+            Find<CheckBox>(form, "OpenCheckBox").Checked = true;
+            Assert.Null(form.DataPack2);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.IO.MemoryMappedFiles;
 using System.Reflection;
 using System.Windows.Forms;
 using DorraNo;
+using DorraNo.forms;
 using Xunit;
 
 namespace Tests
@@ -116,6 +117,22 @@ namespace Tests
             given.Add(2, "n");
             Data.CurrentDataShare = current;
             Assert.Equal(2, Data.getDataShareItem("n", given).IntValue);
+        }
+
+        [Fact]
+        public void ShareListRefreshDropsTheSelectionAndKeepsFilterSort()
+        {
+            DataShare share = Post("listed", "hi");
+            ListDataShares form = new ListDataShares();
+            DataStoreTests.Find<ListView>(form, "ListView").Items[0].Selected = true;
+            Assert.True(DataStoreTests.Find<Button>(form, "OpenBtn").Enabled);
+            DataStoreTests.Click(form, "RefreshBtn_Click");
+            Assert.False(DataStoreTests.Find<Button>(form, "OpenBtn").Enabled);
+
+            form = new ListDataShares(null, false, new ShareList.Filters(true, true));
+            DataStoreTests.Click(form, "RefreshBtn_Click");
+            Assert.True(DataStoreTests.Find<Button>(form, "FilterSortBtn").Enabled);
+            Data.CloseDataShare(share, true);
         }
     }
 }

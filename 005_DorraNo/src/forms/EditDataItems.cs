@@ -268,7 +268,7 @@ namespace DorraNo.forms
             }
 
             if (item.Type == DorraNo.DataType.TYPE.DATAPACK) dlgEditDataItems = new EditDataItems(item.DatapackValue);
-            else  dlgAddDataItem = new AddDataItem(DataPack, item, -1);
+            else  dlgAddDataItem = new AddDataItem((DataPack ?? DataShare) ?? DataStore, item, -1);
             
             // For a nested pack the same item object is changed in place. Otherwise item is
             // replaced by the dialog's copy, and that copy is what gets written back.
@@ -284,15 +284,10 @@ namespace DorraNo.forms
                 if ((dr = dlgAddDataItem.ShowDialog()) == System.Windows.Forms.DialogResult.OK) item = dlgAddDataItem.DataItem;
             }
 
-            // The row's cells are updated before the collection Edit call. If Edit fails, the list
-            // shows the new values while the collection keeps the old ones.
+            // The row's cells are updated only after the collection Edit call has succeeded, so a
+            // failed Edit leaves the list showing the values the collection keeps.
             if ( dr == System.Windows.Forms.DialogResult.OK )
             {
-                int row = _currentIndex;
-                _currentItem.SubItems[TYPE_COL].Text = ListView.Items[row].SubItems[TYPE_COL].Text = item.Desc;
-                _currentItem.SubItems[CODE_COL].Text = ListView.Items[row].SubItems[CODE_COL].Text = item.Code;
-                _currentItem.SubItems[NAME_COL].Text = ListView.Items[row].SubItems[NAME_COL].Text = item.Name;
-                _currentItem.SubItems[VALUE_COL].Text = ListView.Items[row].SubItems[VALUE_COL].Text = item.AsStringValue;
                 string error = null;
                 if (DataPack != null)
                 {
@@ -330,7 +325,15 @@ namespace DorraNo.forms
                     }
                 }
                 // Only reached with error still null, meaning every Edit call that ran succeeded.
-                if (string.IsNullOrEmpty(error)) setStatusBar("Data Item " + orginalName + " successfully edited");
+                if (string.IsNullOrEmpty(error))
+                {
+                    int row = _currentIndex;
+                    _currentItem.SubItems[TYPE_COL].Text = ListView.Items[row].SubItems[TYPE_COL].Text = item.Desc;
+                    _currentItem.SubItems[CODE_COL].Text = ListView.Items[row].SubItems[CODE_COL].Text = item.Code;
+                    _currentItem.SubItems[NAME_COL].Text = ListView.Items[row].SubItems[NAME_COL].Text = item.Name;
+                    _currentItem.SubItems[VALUE_COL].Text = ListView.Items[row].SubItems[VALUE_COL].Text = item.AsStringValue;
+                    setStatusBar("Data Item " + orginalName + " successfully edited");
+                }
             }
             if (ListView.Items.Count > 0) setSavePost();
         } //EditBtn_Click
@@ -380,11 +383,11 @@ namespace DorraNo.forms
                 }
             }
             // Remove and RemoveAt return the count left, or -1 on failure. The list row is dropped
-            // only on success, so the remaining rows keep their old Index numbers until the next
-            // RefreshList.
+            // only on success, and the rows below it are renumbered to their new positions.
             if (delete > -1)
 			{
                 ListView.Items[row].Remove();
+                for (int i = row; i < ListView.Items.Count; i++) ListView.Items[i].Text = i.ToString();
 				setStatusBar("Data Item " + item.Name + " successfully deleted. " + delete.ToString() + " Data Item(s) left in the DataPack / DataShare / DataStore");
             }
             if (ListView.Items.Count > 0) setSavePost();
@@ -409,8 +412,10 @@ namespace DorraNo.forms
                 }
                 if(DataShare != null)
                 {
-                    // Reopened under the same name. The old instance's user count and lock are not
-                    // released here, and FormClosing later acts on the new instance.
+                    // Reopened under the same name. FormClosing later acts on the new instance, so
+                    // the old instance's user count and lock are given back here.
+                    DataShare.decUserCount();
+                    if (DataShare.LocalLock) DataShare.releaseLock();
                     DataShare = Data.OpenAsDataShare(DataShare.Name, null, true);
                     setStatusBar(DataShare.ItemCount.ToString() + " Data Items loaded from " + Data.LastFile);
                     RefreshList(DataShare);

@@ -58,6 +58,10 @@ namespace DorraNo.forms
     /// Nunermic Index of currently selected list item
     /// </summary>
     private int _currentIndex = -1;
+    /// <summary>
+    /// Set while the last refresh failed, so that activation does not repeat it
+    /// </summary>
+    private bool _refreshFailed = false;
 
     private IContainer components = null;
 
@@ -97,7 +101,7 @@ namespace DorraNo.forms
                     else
                     {
                         LockBtn.Text = "Lock Share";
-                        EditBtn.Enabled = true;
+                        EditBtn.Enabled = !_header.ReadOnly;
                     }
                 }
             }
@@ -108,8 +112,9 @@ namespace DorraNo.forms
         private void ListDataShares_Activated(object sender, EventArgs e)
         {
             // Activation refreshes the list, so returning from a child window opened by Open or
-            // Edit shows its updated counts, lock and dirty flags.
-            RefreshBtn_Click(sender, e);
+            // Edit shows its updated counts, lock and dirty flags. A failed refresh is left to the
+            // Refresh button: closing its error box activates the form again.
+            if (!_refreshFailed) RefreshBtn_Click(sender, e);
         }
 
         private void ListView_DoubleClick(object sender, EventArgs e)
@@ -237,15 +242,14 @@ namespace DorraNo.forms
         private void RefreshBtn_Click(object sender, EventArgs e)
         {
             RefreshList();
-            // An empty result disables every action, Filter / Sort included, and drops the
-            // selection; nothing here re-enables Filter / Sort afterwards.
+            // The rebuilt rows carry no selection, so the actions on a row wait until one is
+            // picked again, as after a deselect; an empty result also drops the item. Filter /
+            // Sort stays enabled, so a filter that matches nothing can still be changed or cleared.
+            EditBtn.Enabled = OpenBtn.Enabled = LockBtn.Enabled
+                = DeleteBtn.Enabled = false;
+            _currentIndex = -1;
             if (ListView.Items.Count == 0)
-            {
-                EditBtn.Enabled = OpenBtn.Enabled = LockBtn.Enabled
-                    = DeleteBtn.Enabled = FilterSortBtn.Enabled = false;
-                _currentIndex = -1;
                 _currentItem = null;
-            }
         }
 
         private void CloseBtn_Click(object sender, EventArgs e)
@@ -259,6 +263,7 @@ namespace DorraNo.forms
             {
                 Cursor = Cursors.WaitCursor;
                 Shares = ShareList.GetShareList(_filters, _sortBy);
+                _refreshFailed = false;
                 // A null list leaves the previous rows in place rather than clearing them, and the
                 // status bar keeps its old text.
                 if (Shares == null)
@@ -292,6 +297,7 @@ namespace DorraNo.forms
                 // that read LastError can repeat it.
                 string e = "Exception getting List of Shares: " + ex.Message;
                 Data.LastError = e;
+                _refreshFailed = true;
                 MessageBox.Show(setStatusBar(e), "Refresh List of Shares", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally

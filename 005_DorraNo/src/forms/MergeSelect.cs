@@ -138,14 +138,15 @@ namespace DorraNo.forms
 			{
 				CreateDataPackBtn.Visible = true;
 
-				// Create and Open never fill DataPack2 when they are checked; it is filled only by
-				// their buttons. Until then, a Merge click finds DataPack2 null and returns
-				// without doing anything.
+				// Create and Open never fill DataPack2 when they are checked; it is emptied here and
+				// filled only by their buttons. Until then, a Merge click finds DataPack2 null and
+				// returns without doing anything.
 				if( DataPackCheckBox.Enabled && DataPackCheckBox.Checked ) DataPackCheckBox.Checked = false;
 				if( DataShareCheckBox.Enabled && DataShareCheckBox.Checked ) DataShareCheckBox.Checked = false;
 				if( DataStoreCheckBox.Enabled && DataStoreCheckBox.Checked ) DataStoreCheckBox.Checked = false;
 				if( OpenCheckBox.Checked ) OpenCheckBox.Checked = false;
 
+				DataPack2 = null;
 				MergeBtn.Enabled = true;
 			}
 		}
@@ -166,6 +167,7 @@ namespace DorraNo.forms
 				if( DataStoreCheckBox.Enabled && DataStoreCheckBox.Checked ) DataStoreCheckBox.Checked = false;
 				if( CreateCheckBox.Checked ) CreateCheckBox.Checked = false;
 
+				DataPack2 = null;
 				MergeBtn.Enabled = true;
 			}
 		}
