@@ -1,9 +1,15 @@
+using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using DorraNo;
+using DorraNo.forms;
 using Xunit;
 
 namespace Tests
 {
+    // Mono's forms and the Data.Current* statics are not safe to drive from two test threads at once
+    [Collection("Forms and Current")]
     public class DataStoreTests
     {
         static string TempDir()
@@ -11,6 +17,32 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "mvtests", Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        // Runs a form's private handler, as a click on its control does
+        internal static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        // A list raises its selection events only once its window exists
+        internal static T Find<T>(Form form, string name) where T : Control
+        {
+            T control = (T)form.Controls.Find(name, true)[0];
+            control.Handle.ToString();
+            return control;
+        }
+
+        // Answers the dialog that the call shows, from a timer that ticks in the dialog's message loop
+        internal static T Answer<T>(Func<T> call, Action<Form> answer)
+        {
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (s, e) => { timer.Stop(); answer(Application.OpenForms[Application.OpenForms.Count - 1]); };
+                timer.Start();
+                return call();
+            }
         }
 
         [Fact]
@@ -109,6 +141,63 @@ namespace Tests
             Assert.Equal(5432, data.getIntValue("db", "port"));
             Assert.True(data.getBoolValue("cache", "enabled"));
             Assert.Equal(new[] { "db", "cache" }, data.getSectionNames());
+        }
+
+        [Fact]
+        public void ItemGettersLookInThePackOrStoreGiven()
+        {
+            DataPack current = new DataPack(), given = new DataPack();
+            current.Add(1, "n");
+            given.Add(2, "n");
+            Data.CurrentDataPack = current;
+            Assert.Equal(2, Data.GetDataPackItem("n", given).IntValue);
+            Data.CurrentDataStore = new DataStore(current);
+            Assert.Equal(2, Data.getDataStoreItem(0, new DataStore(given)).IntValue);
+        }
+
+        [Fact]
+        public void StoreDialogsWithNoStoreDoNotThrow()
+        {
+            Data.CurrentDataStore = null;
+            Assert.Null(Answer(() => Data.AddDataStoreHeaderData(), f => f.DialogResult = DialogResult.OK));
+            Assert.Equal(0, Answer(() => Data.EditDataStore(), f => f.DialogResult = DialogResult.Cancel).ItemCount);
+        }
+
+        [Fact]
+        public void EditDataItemsDeletesAndEditsTheRowsPicked()
+        {
+            DataPack pack = new DataPack();
+            pack.Add("a"); pack.Add("b"); pack.Add("c");
+            EditDataItems form = new EditDataItems(pack);
+            ListView list = Find<ListView>(form, "ListView");
+            list.Items[0].Selected = true;
+            Click(form, "DeleteBtn_Click");
+            list.Items[0].Selected = true;
+            Click(form, "DeleteBtn_Click");
+            Assert.Equal("c", pack.Items[0].StringValue);
+
+            DataStore store = new DataStore(pack);
+            store.CodeDescription = "Reference";
+            form = new EditDataItems(store);
+            Find<ListView>(form, "ListView").Items[0].Selected = true;
+            string caption = null;
+            // The edit dialog's third control is its Code label
+            Answer(() => { Click(form, "EditBtn_Click"); return 0; }, f => { caption = f.Controls[2].Text; f.DialogResult = DialogResult.Cancel; });
+            Assert.Equal("Reference", caption);
+        }
+
+        [Fact]
+        public void MergeSelectCreateOrOpenDropsTheSourceChosenBefore()
+        {
+            Data.CurrentDataStore = new DataStore(new DataPack());
+            MergeSelect form = new MergeSelect(new DataPack());
+            Find<CheckBox>(form, "DataStoreCheckBox").Checked = true;
+            Assert.NotNull(form.DataPack2);
+            Find<CheckBox>(form, "CreateCheckBox").Checked = true;
+            Assert.Null(form.DataPack2);
+            Find<CheckBox>(form, "DataStoreCheckBox").Checked = true;
+            Find<CheckBox>(form, "OpenCheckBox").Checked = true;
+            Assert.Null(form.DataPack2);
         }
     }
 }

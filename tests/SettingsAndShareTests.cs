@@ -5,7 +5,9 @@ using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DorraNo;
+using DorraNo.forms;
 using Xunit;
 
 namespace Tests
@@ -18,6 +20,7 @@ namespace Tests
         public void Dispose() { Data.CloseShareStore(); }
     }
 
+    [Collection("Forms and Current")]
     public class SettingsAndShareTests : IClassFixture<StoreFixture>
     {
         // Runs tests/ShareClient (the second process) and gives back what it printed
@@ -152,6 +155,34 @@ namespace Tests
             Assert.True(Data.CloseDataShare(share));
             Assert.False(share.Posted);
             copy.Close();
+        }
+
+        [Fact]
+        public void ShareItemGetterAndHeaderDialogUseTheShareGiven()
+        {
+            Data.CurrentDataShare = null;
+            Assert.Null(DataStoreTests.Answer(() => Data.AddDataShareHeaderData(), f => f.DialogResult = DialogResult.OK));
+            DataShare current = Data.CreateDataShare("current", "tests"), given = Data.CreateDataShare("given", "tests");
+            current.Add(1, "n");
+            given.Add(2, "n");
+            Data.CurrentDataShare = current;
+            Assert.Equal(2, Data.getDataShareItem("n", given).IntValue);
+        }
+
+        [Fact]
+        public void ShareListRefreshDropsTheSelectionAndKeepsFilterSort()
+        {
+            DataShare share = Post("listed", "hi");
+            ListDataShares form = new ListDataShares();
+            DataStoreTests.Find<ListView>(form, "ListView").Items[0].Selected = true;
+            Assert.True(DataStoreTests.Find<Button>(form, "OpenBtn").Enabled);
+            DataStoreTests.Click(form, "RefreshBtn_Click");
+            Assert.False(DataStoreTests.Find<Button>(form, "OpenBtn").Enabled);
+
+            form = new ListDataShares(null, false, new ShareList.Filters(true, true));
+            DataStoreTests.Click(form, "RefreshBtn_Click");
+            Assert.True(DataStoreTests.Find<Button>(form, "FilterSortBtn").Enabled);
+            Data.CloseDataShare(share, true);
         }
     }
 }
