@@ -405,8 +405,8 @@ namespace DorraNo.forms
                 {
                     // Loading replaces the collection object itself. The instance the caller
                     // passed in is not refilled, so callers must read the property after the
-                    // dialog closes.
-                    DataPack = Data.OpenAsDataPack(null, null);
+                    // dialog closes. A cancelled or failed load keeps the empty one shown.
+                    DataPack = Data.OpenAsDataPack(null, null) ?? DataPack;
                     setStatusBar(DataPack.ItemCount.ToString() + " Data Items loaded from " + Data.LastFile);
                     RefreshList(DataPack);
                 }
@@ -416,13 +416,13 @@ namespace DorraNo.forms
                     // the old instance's user count and lock are given back here.
                     DataShare.decUserCount();
                     if (DataShare.LocalLock) DataShare.releaseLock();
-                    DataShare = Data.OpenAsDataShare(DataShare.Name, null, true);
+                    DataShare = Data.OpenAsDataShare(DataShare.Name, null, true) ?? DataShare;
                     setStatusBar(DataShare.ItemCount.ToString() + " Data Items loaded from " + Data.LastFile);
                     RefreshList(DataShare);
                 }
                 if (DataStore != null)
                 {
-                    DataStore = Data.OpenDataStore(DataStore.Name, DataStore.Path);
+                    DataStore = Data.OpenDataStore(DataStore.Name, DataStore.Path) ?? DataStore;
                     setStatusBar(DataStore.ItemCount.ToString() + " Data Items loaded from " + Data.LastFile);
                     RefreshList(DataStore);
                 }
