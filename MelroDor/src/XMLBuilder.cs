@@ -95,7 +95,7 @@ namespace MelroDor
       {
         _document = new StringBuilder() ;
         // The writer writes into _document, so getDocument flushes it before reading the text.
-        _writer = System.Xml.XmlWriter.Create( _document, _settings ) ;        
+        _writer = XmlWriter.Create( _document, _settings ) ;        
         _writer.WriteStartDocument( STANDALONE ) ;
         
         if( _log != null ) _log.outputLine( "New XML Document created." ) ;
@@ -208,7 +208,7 @@ namespace MelroDor
       // call. The next call writes its stored attributes and content, then closes it.
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
         
         if( _value != null ) 
         {
@@ -240,7 +240,7 @@ namespace MelroDor
       // A pending leaf element is closed first, and then the line below closes the enclosing node.
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
 
         if( _value != null ) 
         {
@@ -269,7 +269,7 @@ namespace MelroDor
 
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
 
         if( _value != null ) 
         {
@@ -303,7 +303,7 @@ namespace MelroDor
 
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
         
         if( _value != null ) 
         {
@@ -350,7 +350,7 @@ namespace MelroDor
 
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
 
         if( _value != null ) 
         {
@@ -384,7 +384,7 @@ namespace MelroDor
 
       if( _started ) 
       {
-        getStoredAttribs() ;
+        writeStoredAttribs() ;
         
         if( _value != null ) 
         {
@@ -424,8 +424,8 @@ namespace MelroDor
     }
     
     
-    // Get Stored Attributes
-    private void getStoredAttribs()
+    // Write Stored Attributes
+    private void writeStoredAttribs()
     {
       if( _attribs == null ) return ;
       

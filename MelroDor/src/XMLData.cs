@@ -207,9 +207,7 @@ namespace MelroDor
     // Get Item With Nodename Method
     public DataItem get( String name )
     {
-      DataItem item = findFirst( name ) ;
-      if( item == null ) return null ;
-      else return item ;
+      return findFirst( name ) ;
     }
     
     
