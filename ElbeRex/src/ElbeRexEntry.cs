@@ -335,8 +335,7 @@ namespace ElbeRex
 			// Characters in the allowed set are replaced only in the local C and stay unchanged in
 			// the array. Every other character, including spaces, tabs and newlines, becomes '_',
 			// so "a b.c" becomes "a_b_c".
-			char[] charray = new Char[value.Length];
-			charray = value.ToCharArray();
+			char[] charray = value.ToCharArray();
 			for(int i=0;i < charray.Length;i++)
 			{
 		   		char C = charray[i];

@@ -24,7 +24,7 @@ namespace ElbeRex
             {
                 // newFile never touches the disk; the file appears only when saveFile is called.
                 newFile(_filename, null);
-            };
+            }
         }
         public ElbeRexFile(string filename, string appname)
         {
@@ -34,7 +34,7 @@ namespace ElbeRex
             if (!_loaded)
             {
                 newFile(_filename, appname);
-            };
+            }
         }
         public bool newFile(string filename, string appname)
         {
