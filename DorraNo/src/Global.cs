@@ -48,7 +48,7 @@ namespace DorraNo
         /// CatCount, NextHdrSlot and NextCatSlot, two ints for the length limits and one byte for
         /// Locked. With 4-byte ints that is 8 + 20 + 8 + 1 = 37.
         /// </summary>
-        internal static readonly int GLB_SIZE = 8 + (4 * 5) + (Configuration.SIZE_OF_INT * 2) + 1;
+        internal static readonly int GLB_SIZE = Configuration.SIZE_OF_LONG + (Configuration.SIZE_OF_INT * 5) + (Configuration.SIZE_OF_INT * 2) + Configuration.SIZE_OF_CHAR;
         //
         // GLB offsets 
         internal static readonly int GLB_LASTID_OFFSET = 0;
@@ -216,7 +216,7 @@ namespace DorraNo
             // program may have changed it.
             int count = GlobalMmf.getGlobalInt(GLB_HDRCOUNT_OFFSET);
 
-            return (count < ShareList.Capacity) ? true : false;
+            return count < ShareList.Capacity;
         }
         /// <summary>
         /// Writes id into the next free header slot, moves NextHdrSlot to the following free slot
@@ -315,7 +315,7 @@ namespace DorraNo
         {
             int count = GlobalMmf.getGlobalInt(GLB_CATCOUNT_OFFSET);
 
-            return (count < Catalogue.CATALOGUE_MAX_ENTRIES) ? true : false;
+            return count < Catalogue.CATALOGUE_MAX_ENTRIES;
         }
         /// <summary>
         /// Only reads NextCatSlot; it is neither advanced nor counted here. It returns 0 when the

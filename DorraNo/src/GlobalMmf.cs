@@ -440,8 +440,8 @@ namespace DorraNo
                 if (!CreateOrOpenGlobalArea(ref glb)) return false;
             }
 
-            bool ok = true;; Global.isOpen = ok;
-            return ok;
+            Global.isOpen = true;
+            return true;
         }
 
         //=============================================================
@@ -719,9 +719,9 @@ namespace DorraNo
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_SLOT_OFFSET), 0);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
-                            Header.HDR_ID_OFFSET), (long)0);
+                            Header.HDR_ID_OFFSET), 0L);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
-                            Header.HDR_REPOST_OFFSET), (long)0);
+                            Header.HDR_REPOST_OFFSET), 0L);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_INDEX_OFFSET), 0);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
@@ -731,7 +731,7 @@ namespace DorraNo
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_USERS_OFFSET), 0);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
-                            Header.HDR_DATE_OFFSET), (long)0);
+                            Header.HDR_DATE_OFFSET), 0L);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
                             Header.HDR_DIRTY_OFFSET), false);
                         setHeaderValue(Header.getHeaderFieldOffset(slot,
@@ -811,8 +811,8 @@ namespace DorraNo
         /// </summary>
         internal static Header findHeader(string name, int ignore = 0)
         {
-            int Count1 = 0;
-            int Count2 = 0;
+            int Count = 0;
+            int Matches = 0;
             int HeaderCount = getGlobalInt(Global.GLB_HDRCOUNT_OFFSET);
 
             try
@@ -837,9 +837,9 @@ namespace DorraNo
                         i, Header.HDR_NAME_OFFSET), DataShare.MaxNameLength);
 
                     if (sname.Equals(name))
-                        if (++Count2 > ignore) return getHeader(i);
+                        if (++Matches > ignore) return getHeader(i);
 
-                    if (++Count1 >= HeaderCount) break;
+                    if (++Count >= HeaderCount) break;
                 }
 
                 return null;

@@ -17,7 +17,7 @@ namespace DorraNo
                 // Fixed fields plus space for the name and owner strings. Every slot is this many
                 // bytes, so the name and owner limits must match across all programs sharing the
                 // store.
-                return (int)(HDR_LENGTH + DataShare.MaxNameLength + DataShare.MaxOwnerLength);
+                return HDR_LENGTH + DataShare.MaxNameLength + DataShare.MaxOwnerLength;
             }
         }
         #endregion Public Properties
@@ -157,7 +157,7 @@ namespace DorraNo
         #region Private Const Members.
 
         //
-        //  SS_HDR_LENGTH = HDR_HEADER_SIZE - (DataShare.MaxNameLength + DataShare.MaxOwnerLength)
+        //  HDR_LENGTH = HeaderSize - (DataShare.MaxNameLength + DataShare.MaxOwnerLength)
         //
         private static readonly int HDR_LENGTH = (Configuration.SIZE_OF_INT * 3) + (Configuration.SIZE_OF_LONG * 5) + (Configuration.SIZE_OF_CHAR * 4);
 

@@ -9,12 +9,12 @@ namespace DorraNo {
     /// name/code text. The fixed part is 21 bytes.
     /// </summary>
     internal static readonly int ENTRY_NEXT_OFFSET = 0                         ; //  4 : next entry offset
-    internal static readonly int ENTRY_TYPE_OFFSET = ENTRY_NEXT_OFFSET + 4     ; //  1 : entry type
-    internal static readonly int ENTRY_SIZE_OFFSET = ENTRY_TYPE_OFFSET + 1     ; //  4 : size of entry including name / code
-    internal static readonly int ENTRY_OFFSET_OFFSET = ENTRY_SIZE_OFFSET + 4   ; //  8 : offset to entry data
-    internal static readonly int ENTRY_LENGTH_OFFSET = ENTRY_OFFSET_OFFSET + 8 ; //  4 : length of entry data
-    internal static readonly int ENTRY_NAME_OFFSET = ENTRY_LENGTH_OFFSET + 4   ; //  string name/code, code separated by delimiter '/'
-    internal static readonly int BASE_ENTRY_LENGTH = 4+1+4+8+4                 ; // minimum entry size
+    internal static readonly int ENTRY_TYPE_OFFSET = ENTRY_NEXT_OFFSET + Configuration.SIZE_OF_INT; //  1 : entry type
+    internal static readonly int ENTRY_SIZE_OFFSET = ENTRY_TYPE_OFFSET + Configuration.SIZE_OF_CHAR; //  4 : size of entry including name / code
+    internal static readonly int ENTRY_OFFSET_OFFSET = ENTRY_SIZE_OFFSET + Configuration.SIZE_OF_INT; //  8 : offset to entry data
+    internal static readonly int ENTRY_LENGTH_OFFSET = ENTRY_OFFSET_OFFSET + Configuration.SIZE_OF_LONG; //  4 : length of entry data
+    internal static readonly int ENTRY_NAME_OFFSET = ENTRY_LENGTH_OFFSET + Configuration.SIZE_OF_INT; //  string name/code, code separated by delimiter '/'
+    internal static readonly int BASE_ENTRY_LENGTH = Configuration.SIZE_OF_INT + Configuration.SIZE_OF_CHAR + Configuration.SIZE_OF_INT + Configuration.SIZE_OF_LONG + Configuration.SIZE_OF_INT; // minimum entry size
 
     internal static readonly char CODE_DELIM = '/';                              // delimiter for Name/Code
 
@@ -108,11 +108,11 @@ namespace DorraNo {
     /// </summary>
     internal int Write(ShareMmf shareMmf, Dictionary<int, DataArea.Entry> entries) {
       long dataOffset = 0;
-      long nextOffset = 0;
+      long entryOffset = 0;
       int entrySeq = 0;
       int shareIndex = 0;
       int entrySize = 0;
-      int numEntries = 0;
+      int nextOffset = 0;
       int entryLength = 0;
       int numItems = _parent.AllItems.Count;
 
@@ -131,19 +131,19 @@ namespace DorraNo {
 
           // Entries are packed one after another from offset 0. For example, sizes 25 and 30 place
           // the entries at 0 and 25, and the first entry's Next is 25.
-          nextOffset = numEntries;
-          numEntries += entrySize;
+          entryOffset = nextOffset;
+          nextOffset += entrySize;
 
           if(++entrySeq == numItems)   // if last one then offset -> 0 to mean the last entry
-            numEntries = 0;
+            nextOffset = 0;
 
-          Entry entry = new Entry(numEntries, item.Type, entrySize, dataOffset, entryLength, item.Name, item.Code);
+          Entry entry = new Entry(nextOffset, item.Type, entrySize, dataOffset, entryLength, item.Name, item.Code);
 
-          if(!shareMmf.addIndexEntry(nextOffset, entry)) {
+          if(!shareMmf.addIndexEntry(entryOffset, entry)) {
             Data.LastError = "Unable to enter Index Entry " + entry.NameCode + " : " + Data.LastError;
             return -1;
           }
-          offsets.Add(shareIndex++, nextOffset);
+          offsets.Add(shareIndex++, entryOffset);
         } // foreach
         return entrySeq;
       } catch(Exception eX) {

@@ -370,7 +370,7 @@ namespace DorraNo {
     /// already in the local maps is not written again; its existing slot is returned.
     /// </summary>
     internal static int addShare(Header header) {
-      int offset = 0;
+      int slot = 0;
 
       try {
         if(header == null) {
@@ -387,11 +387,11 @@ namespace DorraNo {
           Data.LastError = "DataShare Header List is full. Unable to get another Header slot";
           return -1;
         }
-        if((offset = Global.getNextHeaderSlot(header.ID)) == -1)
+        if((slot = Global.getNextHeaderSlot(header.ID)) == -1)
           return -1;
         // Slot, Dirty and DateStamp must be set before addHeader, because they are written to
         // shared memory as part of the header.
-        header.Slot = offset;
+        header.Slot = slot;
         header.Dirty = false;
         header.DateStamp = DateTime.Now.Ticks;
         if(!GlobalMmf.addHeader(header))
@@ -400,9 +400,9 @@ namespace DorraNo {
         // them unchanged.
         header.Posted = true;  // at this point the Header has been written to the Global Header List
         if(!String.IsNullOrEmpty(header.Name))
-          _names.Add(header.Name, offset);
-        _headers.Add(header.ID, offset);
-        return offset;
+          _names.Add(header.Name, slot);
+        _headers.Add(header.ID, slot);
+        return slot;
       } catch(System.Exception eX) {
         Data.LastError = "Exception adding DataShare Header ID # " + header.ID.ToString() + " to the List: " + eX.Message;
         return -1;
