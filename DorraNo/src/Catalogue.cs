@@ -14,7 +14,7 @@ namespace DorraNo
 		/// <summary>
 		/// Name of the MMF Share Store Catalogue Area
 		/// </summary>
-		internal static string CATALOGUE_AREA_NAME => String.Concat(Global.Name, " Catalogue");
+		internal static string CATALOGUE_AREA_NAME => Global.Name + " Catalogue";
 		/// <summary>
 		/// Maximum number of entries that the single area can hold
 		/// </summary>

@@ -915,8 +915,7 @@ namespace DorraNo
         {
 			try
 			{
-				DataShare ds = new DataShare( name, owner, readOnly, priv );
-				return CurrentDataShare = ds;
+				return CurrentDataShare = new DataShare( name, owner, readOnly, priv );
 			}
 			catch (Exception dpex)
 			{
@@ -938,8 +937,7 @@ namespace DorraNo
 		{
 			try
 			{
-				DataShare ds = new DataShare(dataPack, name, owner, readOnly, priv);
-				return CurrentDataShare = ds;
+				return CurrentDataShare = new DataShare(dataPack, name, owner, readOnly, priv);
 			}
 			catch (Exception dpex)
 			{
@@ -1550,7 +1548,6 @@ namespace DorraNo
 				// CurrentDataStore is cleared only when the closed store is the current one, so
 				// closing some other store leaves the current one in place.
 				if (dataStore == CurrentDataStore) CurrentDataStore = null;
-				dataStore = null;
 			}
 			return ok;
 		}
@@ -1570,7 +1567,6 @@ namespace DorraNo
 			{
 				// CurrentDataStore is cleared only when the deleted store is the current one.
 				if (dataStore == CurrentDataStore) CurrentDataStore = null;
-				dataStore = null;
 			}
 			return ok;
 		}

@@ -227,7 +227,7 @@ namespace DorraNo
                     new DataItem (
                         dataShare.CodeDescription,
                         CODEDESC_NAME,
-                        (string)null
+                        null
                     ),
                     false
                 );
@@ -256,7 +256,7 @@ namespace DorraNo
                     new DataItem (
                         dataStore.CodeDescription,
                         CODEDESC_NAME,
-                        (string)null
+                        null
                     ),
                     false
                 );

@@ -1513,8 +1513,7 @@ namespace DorraNo
             }
             else if (!hasPathChar(name)) // Quick if no path exists
             {
-                if ((dataItem = GetItem(name)) == null) return null;
-                return dataItem;
+                return GetItem(name);
             }
             else // path detected so locate progressively
             {
@@ -2024,7 +2023,7 @@ namespace DorraNo
             }
             // Items are appended by reference, and items whose names already exist here are
             // skipped.
-            return this.AddRange(dataPack);
+            return AddRange(dataPack);
         }
 
         #endregion
@@ -2306,12 +2305,12 @@ namespace DorraNo
         }
 
         public static DataPack MergeDataItems(DataPack dataPack1, DataPack dataPack2) { return Merge(dataPack1, dataPack2); }
-        public int mergeDataItems(DataPack dataPack) { return this.Merge(dataPack); }
+        public int mergeDataItems(DataPack dataPack) { return Merge(dataPack); }
 
         public DataPack extractDataPack(string name, bool remove = false) { return Extract(name, remove); }
 
         public static DataPack SortDataItems(DataPack dataPack, bool descending = false, bool sortByCodeFirst = false) { return Sort(dataPack, descending, sortByCodeFirst); }
-        public int sortDataItems(bool descending = false, bool sortByCodeFirst = false) { return this.Sort(descending, sortByCodeFirst); }
+        public int sortDataItems(bool descending = false, bool sortByCodeFirst = false) { return Sort(descending, sortByCodeFirst); }
 
         public int getIndex(string name) { return IndexOf(name); }
 
@@ -2441,9 +2440,7 @@ namespace DorraNo
             get
             {
                 int index = 0;
-                List<DataItem> rawItems = new List<DataItem>();
-                rawItems = unpackDataItems(Items, ref index);
-                return rawItems;
+                return unpackDataItems(Items, ref index);
             }
         }
 
@@ -2451,7 +2448,7 @@ namespace DorraNo
         {
             // Enumerates only top-level items in their current order; changing the pack while
             // enumerating makes the List enumerator throw.
-            return ((IEnumerator)Items.GetEnumerator());
+            return Items.GetEnumerator();
         }
 
         /// <summary>

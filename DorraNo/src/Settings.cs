@@ -8,7 +8,7 @@ namespace DorraNo {
     /// </summary>
     public class Settings {
         /// <summary>The arget directory for the setting file</summary>
-        private static readonly string SETTINGS_FILE_PATH = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + DataStore.DEFAULT_DIR;
+        private static readonly string SETTINGS_FILE_PATH = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + DataStore.DEFAULT_DIR;
         /// <summary>The settings file</summary>
         private static readonly string SETTINGS_FILE_NAME = ShareStore.Name + ".dat";
         /// <summary>The configuration settings</summary>
