@@ -85,7 +85,7 @@ namespace DorraNo
 					// An older XML config is read through ElbeRexFile. Path, Name and FileName
 					// then point at the new CONFIG_EXT file, so the next save writes the converted
 					// format next to the XML file and does not overwrite it.
-					if (ConvertRequred(filename))
+					if (ConvertRequired(filename))
 					{
 						store = ReadXMLFile(filename);
 						Path = System.IO.Path.GetDirectoryName(filename);
@@ -99,7 +99,7 @@ namespace DorraNo
 					}
 					if (store != null && store.ItemCount > 0)
 					{
-						AddRange((DataPack)store);
+						AddRange(store);
 						foreach (DataItem item in store)
 						{
 							if (item.Type == DataType.TYPE.DATAPACK)
@@ -214,8 +214,8 @@ namespace DorraNo
 			}
 			else
 			{
-				DataPack _section = getSection(section);
-				return _section == null || _section.Add(value, name) < 0 ? false : true;
+				DataPack pack = getSection(section);
+				return pack == null || pack.Add(value, name) < 0 ? false : true;
 			}
 		}
 		public bool addEntry(string name, bool value, ArrayList attribs = null)
@@ -231,8 +231,8 @@ namespace DorraNo
 			}
 			else
 			{
-				DataPack _section = getSection(section);
-				return _section == null || _section.Add(value, name) < 0 ? false : true;
+				DataPack pack = getSection(section);
+				return pack == null || pack.Add(value, name) < 0 ? false : true;
 			}
 		}
 		public bool addEntry(string name, int value, ArrayList attribs = null)
@@ -248,8 +248,8 @@ namespace DorraNo
 			}
 			else
 			{
-				DataPack _section =  getSection(section);
-				return _section == null || _section.Add(value, name) < 0 ? false : true;
+				DataPack pack = getSection(section);
+				return pack == null || pack.Add(value, name) < 0 ? false : true;
 			}
 		}
 
@@ -410,11 +410,11 @@ namespace DorraNo
 		/// Finds the first entry in the Config File
 		/// </summary>
 		/// <returns></returns>
-		public new bool findFirst()
+		public bool findFirst()
 		{
 			return findFirst(out _current);
 		}
-		public new bool findFirst(out ElbeRexEntry entry)
+		public bool findFirst(out ElbeRexEntry entry)
 		{
 			// Starts the top-level scan. _index ends up on the matching item, which findNext then
 			// moves past.
@@ -480,11 +480,11 @@ namespace DorraNo
 		/// Finds the next entry in the Config File
 		/// </summary>
 		/// <returns></returns>
-		public new bool findNext()
+		public bool findNext()
 		{
 			return findNext(out _current);
 		}
-		public new bool findNext(out ElbeRexEntry entry)
+		public bool findNext(out ElbeRexEntry entry)
 		{
 			// The pre-increment moves past the item found last time. The scan then skips section
 			// packs until it reaches the next plain entry.
@@ -1090,7 +1090,7 @@ namespace DorraNo
 		/// Checks to see whether the config file is an XML file that needs converting to a config store file
 		/// </summary>
 		/// <returns></returns>
-		private bool ConvertRequred(string filename)
+		private bool ConvertRequired(string filename)
 		{
 			try
 			{
@@ -1164,7 +1164,7 @@ namespace DorraNo
 						}
 						// The final false argument keeps the section pack at the top level of the
 						// store.
-						store.Add(new DataItem((DataPack)pack, section, section), false);	// always at top level
+						store.Add(new DataItem(pack, section, section), false);	// always at top level
 					}
 				}
 				return store;

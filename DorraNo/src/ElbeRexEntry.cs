@@ -33,9 +33,8 @@ namespace DorraNo
         /// <param name="value"></param>
         public ElbeRexEntry(string name, string value, ArrayList attribs = null)
         {
-            // The section argument is cast to string so the call binds to the DataItem constructor
-            // that takes a section name, and the entry is left without a section.
-            _entry = new DataItem(value, name, (string)null);
+            // The null section leaves the entry without a section.
+            _entry = new DataItem(value, name, null);
         }
 
         /// <summary>
@@ -59,7 +58,7 @@ namespace DorraNo
         /// <param name="value"></param>
         public ElbeRexEntry(string name, bool value, ArrayList attribs = null)
         {
-            _entry = new DataItem(value, name, (String)null);
+            _entry = new DataItem(value, name, null);
         }
 
         /// <summary>
@@ -81,7 +80,7 @@ namespace DorraNo
         /// <param name="value"></param>
         public ElbeRexEntry(string name, int value, ArrayList attribs = null)
         {
-            _entry = new DataItem(value, name, (string)null);
+            _entry = new DataItem(value, name, null);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace DorraNo
                 // when successful.
                 _data = new ElbeRexData(filename, appname);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any failure is thrown again as a plain Exception carrying only Data.LastError,
                 // so the original exception and its stack are lost. If nothing set LastError, the

@@ -67,7 +67,7 @@ namespace DorraNo.forms
 			DataType.TYPE type = (DataType.TYPE)TypeComboBox.SelectedIndex;
 			// An edited nested pack keeps its items; from text CreateDataItem makes an empty one.
 			if (type == DataType.TYPE.DATAPACK && _item != null && _item.Type == DataType.TYPE.DATAPACK)
-				return DataItem.CreateDataItem(type, (object)_item.DatapackValue, NameTextBox.Text, CodeTextBox.Text);
+				return DataItem.CreateDataItem(type, _item.DatapackValue, NameTextBox.Text, CodeTextBox.Text);
 			return DataItem.CreateDataItem(type, ValueTextBox.Text, NameTextBox.Text, CodeTextBox.Text);
 		}
 

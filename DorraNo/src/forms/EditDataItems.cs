@@ -248,7 +248,7 @@ namespace DorraNo.forms
 
             // The name is captured before the dialog because the edit may rename the item. Edit
             // looks the item up by the old name, or by the Index column when the item has no name.
-            string orginalName = _currentItem.SubItems[NAME_COL].Text;
+            string originalName = _currentItem.SubItems[NAME_COL].Text;
             DataItem item = null;
             AddDataItem dlgAddDataItem = null;
             EditDataItems dlgEditDataItems = null;
@@ -291,11 +291,11 @@ namespace DorraNo.forms
                 string error = null;
                 if (DataPack != null)
                 {
-                    if (!string.IsNullOrEmpty(orginalName))
+                    if (!string.IsNullOrEmpty(originalName))
                     {
                         // Edit returns null on failure. The status text is captured in error so
                         // that the success message below is skipped.
-                        if (DataPack.Edit(orginalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + orginalName + " : " + Data.LastError), "Edit DataPack Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (DataPack.Edit(originalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + originalName + " : " + Data.LastError), "Edit DataPack Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
@@ -304,9 +304,9 @@ namespace DorraNo.forms
                 }
                 if (DataShare != null)
                 {
-                    if (!string.IsNullOrEmpty(orginalName))
+                    if (!string.IsNullOrEmpty(originalName))
                     {
-                        if (DataShare.Edit(orginalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + orginalName + " : " + Data.LastError), "Edit DataShare Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (DataShare.Edit(originalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + originalName + " : " + Data.LastError), "Edit DataShare Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
@@ -315,9 +315,9 @@ namespace DorraNo.forms
                 }
                 if (DataStore != null)
                 {
-                    if (!string.IsNullOrEmpty(orginalName))
+                    if (!string.IsNullOrEmpty(originalName))
                     {
-                        if (DataStore.Edit(orginalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + orginalName + " : " + Data.LastError), "Edit DataStore Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        if (DataStore.Edit(originalName, item) == null) MessageBox.Show(error = setStatusBar("Error editing DataItem " + originalName + " : " + Data.LastError), "Edit DataStore Data Item", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
@@ -332,7 +332,7 @@ namespace DorraNo.forms
                     _currentItem.SubItems[CODE_COL].Text = ListView.Items[row].SubItems[CODE_COL].Text = item.Code;
                     _currentItem.SubItems[NAME_COL].Text = ListView.Items[row].SubItems[NAME_COL].Text = item.Name;
                     _currentItem.SubItems[VALUE_COL].Text = ListView.Items[row].SubItems[VALUE_COL].Text = item.AsStringValue;
-                    setStatusBar("Data Item " + orginalName + " successfully edited");
+                    setStatusBar("Data Item " + originalName + " successfully edited");
                 }
             }
             if (ListView.Items.Count > 0) setSavePost();

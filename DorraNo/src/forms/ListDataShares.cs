@@ -254,7 +254,7 @@ namespace DorraNo.forms
 
         private void CloseBtn_Click(object sender, EventArgs e)
         {
-            this.Close();
+            Close();
         }
 
         private void RefreshList()
