@@ -99,7 +99,7 @@ namespace MVDataServer {
 			this.SendSetComsOptionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.HelpMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.HelpHideNotificationsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.HelpSetDataFormat = new System.Windows.Forms.ToolStripMenuItem();
+			this.HelpSetDateFormatMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.HelpEnableErrorHistoryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.HelpSetHistoryDepthMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.HelpViewErrorMessagesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -979,7 +979,7 @@ namespace MVDataServer {
 			// 
 			this.HelpMenu.DropDownItems.AddRange( new System.Windows.Forms.ToolStripItem[] {
             this.HelpHideNotificationsMenuItem,
-            this.HelpSetDataFormat,
+            this.HelpSetDateFormatMenuItem,
             this.HelpEnableErrorHistoryMenuItem,
             this.HelpSetHistoryDepthMenuItem,
             this.HelpViewErrorMessagesMenuItem,
@@ -1005,15 +1005,15 @@ namespace MVDataServer {
 			this.HelpHideNotificationsMenuItem.Click += new System.EventHandler( this.HelpHideNotificationsMenuItem_Click );
 			this.HelpHideNotificationsMenuItem.MouseEnter += new System.EventHandler( this.HelpHideNotificationsMenuItem_MouseEnter );
 			// 
-			// HelpSetDataFormat
+			// HelpSetDateFormatMenuItem
 			// 
-			this.HelpSetDataFormat.Name = "HelpSetDataFormat";
-			this.HelpSetDataFormat.Size = new System.Drawing.Size( 243, 22 );
-			this.HelpSetDataFormat.Text = "Set / Change Date Format";
-			this.HelpSetDataFormat.ToolTipText = "Set or change the Data Format used to display DateStamps by this program. Date Fo" +
+			this.HelpSetDateFormatMenuItem.Name = "HelpSetDateFormatMenuItem";
+			this.HelpSetDateFormatMenuItem.Size = new System.Drawing.Size( 243, 22 );
+			this.HelpSetDateFormatMenuItem.Text = "Set / Change Date Format";
+			this.HelpSetDateFormatMenuItem.ToolTipText = "Set or change the Data Format used to display DateStamps by this program. Date Fo" +
 				"rmat must be a valid  C# date format string";
-			this.HelpSetDataFormat.Click += new System.EventHandler( this.HelpSetDataFormat_Click );
-			this.HelpSetDataFormat.MouseEnter += new System.EventHandler( this.HelpSetDataFormat_MouseEnter );
+			this.HelpSetDateFormatMenuItem.Click += new System.EventHandler( this.HelpSetDateFormatMenuItem_Click );
+			this.HelpSetDateFormatMenuItem.MouseEnter += new System.EventHandler( this.HelpSetDateFormatMenuItem_MouseEnter );
 			// 
 			// HelpEnableErrorHistoryMenuItem
 			// 
@@ -1202,7 +1202,7 @@ namespace MVDataServer {
 		private System.Windows.Forms.ToolStripMenuItem ShareListDataSharesMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
 		private System.Windows.Forms.ToolStripMenuItem ShareCloseDataShareMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem HelpSetDataFormat;
+		private System.Windows.Forms.ToolStripMenuItem HelpSetDateFormatMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
 		private System.Windows.Forms.ToolStripMenuItem HelpConceptsMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem HelpApiMenuItem;

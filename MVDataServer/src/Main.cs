@@ -21,10 +21,9 @@ namespace MVDataServer {
 
 		private void Main_FormClosing( object sender, FormClosingEventArgs e ) {
 			bool SaveChanges = true;
-			// The cast to DorraNo.DataPack is what exposes Dirty here; the prompt only
-			// appears when a Data Store exists and has unsaved changes, otherwise SaveChanges
-			// stays true and CloseAll is asked to save.
-			if( Data.CurrentDataStore != null && ( (DorraNo.DataPack) Data.CurrentDataStore ).Dirty ) {
+			// The prompt only appears when a Data Store exists and has unsaved changes,
+			// otherwise SaveChanges stays true and CloseAll is asked to save.
+			if( Data.CurrentDataStore != null && Data.CurrentDataStore.Dirty ) {
 				SaveChanges = MessageBox.Show( "The currently active Data Store " + Data.CurrentDataStore.Name + " has been modified. Do you want to save it to disk before closing the server?",
 						"Close DorraNo Server", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes;
 			}
@@ -170,7 +169,7 @@ namespace MVDataServer {
 			// FormClosing, the Exit path asks the question, calls CloseAll and CloseShareStore a
 			// second time; any change here should be kept in step with Main_FormClosing.
 			bool SaveChanges = true;
-			if( Data.CurrentDataStore != null && ( (DorraNo.DataPack) Data.CurrentDataStore ).Dirty ) {
+			if( Data.CurrentDataStore != null && Data.CurrentDataStore.Dirty ) {
 				SaveChanges = MessageBox.Show( "The currently active Data Store " + Data.CurrentDataStore.Name + " has been modified. Do you want to save it to disk before closing the server?",
 						"Close DorraNo Server", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes;
 			}
@@ -328,13 +327,13 @@ namespace MVDataServer {
 		/// The share is passed as its DataPack base, so CreateDataShare reads the items the same
 		/// way whatever kind of collection they come from.
 		/// </summary>
-		private void ShareCreateUsingDataShareMenuItem_Click( object sender, EventArgs e ) { DataShare.CreateDataShare( this, (DorraNo.DataPack) Data.CurrentDataShare ); }
+		private void ShareCreateUsingDataShareMenuItem_Click( object sender, EventArgs e ) { DataShare.CreateDataShare( this, Data.CurrentDataShare ); }
 
 		private void ShareCreateUsingDataShareMenuItem_MouseEnter( object sender, EventArgs e ) {
 			setStatusBar( "Create a new DataShare using the currently active Data Share and optionally editing its data items" );
 		}
 
-		private void ShareCreateUsingDataStoreMenuItem_Click( object sender, EventArgs e ) { DataShare.CreateDataShare( this, (DorraNo.DataPack) Data.CurrentDataStore ); }
+		private void ShareCreateUsingDataStoreMenuItem_Click( object sender, EventArgs e ) { DataShare.CreateDataShare( this, Data.CurrentDataStore ); }
 
 		private void ShareCreateUsingDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
 			setStatusBar( "Create a new DataShare using the currently active Data Store and optionally editing its data items" );
@@ -445,7 +444,7 @@ namespace MVDataServer {
 		// STORE MENU
 		private void StoreMenuItem_DropDownOpening( object sender, EventArgs e ) {
 			// This follows the same reset and enable pattern as the Share menu. The Store
-			// MouseEnter handlers cast Data.CurrentDataStore and read ItemCount, so they rely on
+			// MouseEnter handlers read Data.CurrentDataStore.ItemCount, so they rely on
 			// their items being enabled only while a Data Store is current.
 			StoreCreateUsingDataPackMenuItem.Enabled = StoreCreateUsingDataShareMenuItem.Enabled = StoreCreateUsingDataStoreMenuItem.Enabled = false;
 			StoreEditDataStoreMenuItem.Enabled = StoreListDataStoreMenuItem.Enabled = StoreSortDataStoreMenuItem.Enabled = StoreMergeDataStoreMenuItem.Enabled = StoreExtractDataPackMenuItem.Enabled = false;
@@ -475,13 +474,13 @@ namespace MVDataServer {
 			setStatusBar( "Create a new DataStore using the currently active Data Pack and optionally editing its data items" );
 		}
 
-		private void StoreCreateUsingDataShareMenuItem_Click( object sender, EventArgs e ) { DataStore.CreateDataStore( this, (DorraNo.DataPack) Data.CurrentDataShare ); }
+		private void StoreCreateUsingDataShareMenuItem_Click( object sender, EventArgs e ) { DataStore.CreateDataStore( this, Data.CurrentDataShare ); }
 
 		private void StoreCreateUsingDataShareMenuItem_MouseEnter( object sender, EventArgs e ) {
 			setStatusBar( "Create a new DataStore using the currently active Data Share and optionally editing its data items" );
 		}
 
-		private void StoreCreateUsingDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.CreateDataStore( this, (DorraNo.DataPack) Data.CurrentDataStore ); }
+		private void StoreCreateUsingDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.CreateDataStore( this, Data.CurrentDataStore ); }
 
 		private void StoreCreateUsingDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
 			setStatusBar( "Create a new DataStore using the currently active Data Store and optionally editing its data items" );
@@ -490,25 +489,25 @@ namespace MVDataServer {
 		private void StoreEditDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.EditDataStore( this ); }
 
 		private void StoreEditDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Edit (add, insert, delete) the data items in the currently active Data Store. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Edit (add, insert, delete) the data items in the currently active Data Store. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreListDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.ListDataStore( this ); }
 
 		private void StoreListDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "List all the data items the currently active DataStore. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "List all the data items the currently active DataStore. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreSortDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.SortDataStore( this ); }
 
 		private void StoreSortDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Sort all the data items the currently active DataStore. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Sort all the data items the currently active DataStore. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreMergeDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.MergeDataStore( this ); }
 
 		private void StoreMergeDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Merge the data items in the currently active DataStore with another set of Data Items. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Merge the data items in the currently active DataStore with another set of Data Items. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreExtractDataPackMenuItem_Click( object sender, EventArgs e ) {
@@ -516,7 +515,7 @@ namespace MVDataServer {
 		}
 
 		private void StoreExtractDataPackMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Extract and optionally edit an embedded DataPack from the currently active DataStore, optionally removing it in the process. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Extract and optionally edit an embedded DataPack from the currently active DataStore, optionally removing it in the process. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreFindDataItemMenuItem_Click( object sender, EventArgs e ) {
@@ -534,7 +533,7 @@ namespace MVDataServer {
 		}
 
 		private void StoreEditDataItemMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Find and edit a particular Data Item in the currently active DataStore using its name or index. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Find and edit a particular Data Item in the currently active DataStore using its name or index. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreAddDataHeaderItemsMenuItem_Click( object sender, EventArgs e ) { DataStore.AddStoreHeaderData( this ); }
@@ -554,25 +553,25 @@ namespace MVDataServer {
 		private void StoreCloseDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.CloseDataStore( this ); }
 
 		private void StoreCloseDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Close the currently active DataStore. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Close the currently active DataStore. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreDeleteDataStoreMenuItem_Click( object sender, EventArgs e ) { DataStore.DeleteDataStore( this ); }
 
 		private void StoreDeleteDataStoreMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Close and delete from disk the currently active DataStore. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Close and delete from disk the currently active DataStore. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreConvertDataStoreToShareMenuItem_Click( object sender, EventArgs e ) { DataStore.ConvertDataStoreToShare( this ); }
 
 		private void StoreConvertDataStoreToShareMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Convert the currently active DataStore into a DataShare so that it can be optionally be shared with other applications. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Convert the currently active DataStore into a DataShare so that it can be optionally be shared with other applications. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		private void StoreSetCodeFieldDescriptionMenuItem_Click( object sender, EventArgs e ) { DataStore.SetDataStoreCodeDescription( this ); }
 
 		private void StoreSetCodeFieldDescriptionMenuItem_MouseEnter( object sender, EventArgs e ) {
-			setStatusBar( "Set a Header / Description detailing the purpose / use of the Code Field in this DataStore. Current item count = " + ( (DorraNo.DataPack) Data.CurrentDataStore ).ItemCount.ToString() );
+			setStatusBar( "Set a Header / Description detailing the purpose / use of the Code Field in this DataStore. Current item count = " + Data.CurrentDataStore.ItemCount.ToString() );
 		}
 
 		// Send Menu
@@ -630,9 +629,9 @@ namespace MVDataServer {
 			else setStatusBar( "Click to stop MessageBox informational notifications from being displayed" );
 		}
 
-		private void HelpSetDataFormat_Click( object sender, EventArgs e ) { Help.SetDateFormat( this ); }
+		private void HelpSetDateFormatMenuItem_Click( object sender, EventArgs e ) { Help.SetDateFormat( this ); }
 
-		private void HelpSetDataFormat_MouseEnter( object sender, EventArgs e ) {
+		private void HelpSetDateFormatMenuItem_MouseEnter( object sender, EventArgs e ) {
 			setStatusBar( "Set or change the Data Format used to display DateStamps by this program. Date Format must be a valid  C# date format string" );
 		}
 
