@@ -271,9 +271,7 @@ namespace ElbeRexTester
                     return false;
                 }
 
-                // getData is cast to DataPack, and any other type throws InvalidCastException,
-                // which the catch reports.
-                ShowListDataItemsForm((DataPack)_config.getData());
+                ShowListDataItemsForm(_config.getData());
 
                 main.setStatusBar("Viewing " + _config.getFilename() + " contents");
 
