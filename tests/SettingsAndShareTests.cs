@@ -109,6 +109,25 @@ namespace Tests
         }
 
         [Fact]
+        public void FieldLengthsOfAClosedStoreAreTheOnesSettingsSave()
+        {
+            Data.CloseShareStore();
+            try
+            {
+                Assert.True(Data.CreateOrOpenShareStore(StoreFixture.Name + "c", 40, 20), Data.LastError);
+                Data.CloseShareStore();
+                // Settings.Save takes the lengths it writes from DataShare
+                Assert.Equal(40, DataShare.MaxNameLength);
+                Assert.Equal(20, DataShare.MaxOwnerLength);
+            }
+            finally
+            {
+                Data.CloseShareStore();
+                Assert.True(Data.CreateOrOpenShareStore(StoreFixture.Name), Data.LastError);
+            }
+        }
+
+        [Fact]
         public void ShareIsOpenedByNameAndIdFromASecondProcess()
         {
             DataShare share = Post("remote", "hello");

@@ -161,7 +161,8 @@ namespace DorraNo
             if (isOpen)
             {
                 GlobalMmf.CloseGlobalArea(ref _glb);
-                _glb = new GLB();
+                // The field lengths in use stay, so Settings.Save still writes them after the close
+                _glb = new GLB { MaxNameLength = _glb.MaxNameLength, MaxOwnerLength = _glb.MaxOwnerLength };
                 isOpen = false;
             }
         }
